@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class BrachSelectArrowParentObjectView : MonoBehaviour {
+
+	public void DestroyArrowInSendBroadcastMessage() {
+
+		this.BroadcastMessage("DestroyObject", SendMessageOptions.DontRequireReceiver);
+	}
+
+}

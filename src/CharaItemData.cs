@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// キャラクターアイテムクラス
+public class CharaItemData : ItemData {
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class CreditModel : CommonModel {
+
+	public CreditModel()
+	{
+	}
+
+	public Dictionary<string,string> GetHelpTitleData()
+	{
+		return ReadXml.ReadCreditData ();
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+// fieldアイテムクラス
+public class FieldItemData : ItemData {
+	public Dictionary<string,ItemData> filed_item_data = new Dictionary<string, ItemData>();
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+
+public class GoalTileObjectView : MonoBehaviour
+{
+	public void DestroyGoalSS()
+    {
+    	UnityEngine.Object.Destroy(this.gameObject);
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LoadingModel : CommonModel {
+
+	public LoadingModel()
+	{
+	}
+}

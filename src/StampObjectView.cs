@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StampObjectView : MonoBehaviour {
+
+	void DestroyObject()
+	{
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TGSTutrrialObjectView : MonoBehaviour {
+
+	void OnDown() {}
+	
+	void OnUp() {}
+	
+	void OnClick() {
+		Destroy(gameObject);
+	}
+}
