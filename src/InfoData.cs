@@ -1,0 +1,9 @@
+// Stands in for the game's missing news/present entry class (CommonModel.SetInfoData).
+public class InfoData {
+	public string title;
+	public string text;
+	public string regist_data;
+	public string present_text;
+	public int present_type;
+	public int present_cnt;
+}

@@ -1,0 +1,8 @@
+// Stand-in for the game's missing TutorialArrowObjectView (bobbing tutorial arrow).
+using UnityEngine;
+
+public class TutorialArrowObjectView : MonoBehaviour {
+	public void StartAnim() {
+		iTween.MoveBy(gameObject, iTween.Hash("y", 10, "speed", 30, "loopType", "pingPong", "easeType", "linear"));
+	}
+}
