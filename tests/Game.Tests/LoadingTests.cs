@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 using System.IO;
 using System.Text.Json;
 using Xunit;
@@ -34,6 +36,27 @@ public class LoadingTests {
 		Assert.DoesNotContain("First!!", o);
 		Assert.DoesNotContain("CreateAccount", o);
 		Assert.Equal(saved.Length, Prefs(run).Length);
+	}
+
+	[Fact]
+	public void SecondStartWithAUserIdTakesTheUserDataFromTheServer() {
+		using PlayerRun run = new PlayerRun();
+		using GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
+		server.Start();
+		run.Start("--no-server");
+		run.Play(Start);
+		// as the sign-up would: the account gets user id 7, and the saved game keeps it
+		server.state.users[0].id = 7;
+		server.state.users[0].food_max = 130;
+		string file = Path.Combine(run.Data, "PlayerPrefs.json");
+		Dictionary<string, string> prefs = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
+		string param = Encoding.UTF8.GetString(Convert.FromBase64String(prefs["Parameter"]));
+		prefs["Parameter"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(param.Replace("\"user_id\":0", "\"user_id\":7")));
+		File.WriteAllText(file, JsonSerializer.Serialize(prefs));
+		run.Start("--no-server");
+		string o = run.Play(Start);
+		Assert.Contains("str_food_max130", o);
+		Assert.Contains("load success", o);
 	}
 
 	[Fact]
