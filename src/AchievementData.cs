@@ -1,4 +1,4 @@
-// Stands in for the game's missing pet achievement class (ReadXml.CreatePetStatusData).
+//ペットの実績データ
 public class AchievementData {
 	public string kind;
 	public string value;

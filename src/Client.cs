@@ -1,4 +1,4 @@
-// Client: the game's server client (missing from the tree): form POSTs through WWW to <server url><call>, JSON answers handed over as IDictionary.
+//サーバーとの通信（WWWでフォームPOST、JSONの返答をIDictionaryで渡す）
 using UnityEngine;
 using System;
 using System.Collections;

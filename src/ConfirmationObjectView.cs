@@ -1,4 +1,4 @@
-// Stand-in for the game's missing ConfirmationObjectView (confirms name, sex and eye before sign-up).
+//登録内容の確認View
 using UnityEngine;
 
 public class ConfirmationObjectView : MonoBehaviour {

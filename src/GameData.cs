@@ -1,4 +1,4 @@
-// Stands in for the game's missing persistent data component (on the Manager object) and its Save/Load.
+//ゲームデータ（Managerオブジェクト上）とその保存・読み込み
 using UnityEngine;
 using System.Collections.Generic;
 

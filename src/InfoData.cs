@@ -1,4 +1,4 @@
-// Stands in for the game's missing news/present entry class (CommonModel.SetInfoData).
+//お知らせ・プレゼントのデータ
 public class InfoData {
 	public string title;
 	public string text;

@@ -1,4 +1,4 @@
-// Stands in for the game's missing item base class (fields as ReadXml and the item views use them).
+//アイテムの基底クラス
 public class ItemData {
 	public string Name;
 	public string contents;

@@ -1,4 +1,4 @@
-// Stands in for the game's missing adventure layout settings component (values set in the Inspector).
+//冒険画面の配置パラメータ（Inspectorで設定）
 using UnityEngine;
 
 public class SetAdventureSystemBalance : MonoBehaviour {

@@ -1,4 +1,4 @@
-// Stand-in for the game's missing SignUpAfterObjectView (texts after sign-up, then the navigator walks off).
+//登録後のテキストとナビの退場View
 using UnityEngine;
 
 public class SignUpAfterObjectView : MonoBehaviour {

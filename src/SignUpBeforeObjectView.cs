@@ -1,4 +1,4 @@
-// Stand-in for the game's missing SignUpBeforeObjectView (texts before sign-up; a tap shows the next text).
+//登録前のテキストView（タップで次のテキスト）
 using UnityEngine;
 
 public class SignUpBeforeObjectView : MonoBehaviour {

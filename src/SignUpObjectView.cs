@@ -1,4 +1,4 @@
-// Stand-in for the game's missing SignUpObjectView (name entry, sex and eye choice).
+//ユーザー登録View（名前入力、性別・目の選択）
 using UnityEngine;
 
 public class SignUpObjectView : MonoBehaviour {

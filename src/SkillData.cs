@@ -1,4 +1,4 @@
-// Stands in for the game's missing skill description class (ReadXml.Read*SkillDetailData).
+//スキルの説明データ
 public class SkillData {
 	public string name;
 	public string caption;

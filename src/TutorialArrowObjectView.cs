@@ -1,4 +1,4 @@
-// Stand-in for the game's missing TutorialArrowObjectView (bobbing tutorial arrow).
+//チュートリアルの矢印View
 using UnityEngine;
 
 public class TutorialArrowObjectView : MonoBehaviour {

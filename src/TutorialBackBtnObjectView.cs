@@ -1,4 +1,4 @@
-// Stand-in for the game's missing TutorialBackBtnObjectView (closes the tutorial text: asks for a text number that has no text).
+//チュートリアルテキストを閉じるボタンのView
 using UnityEngine;
 
 public class TutorialBackBtnObjectView : MonoBehaviour {

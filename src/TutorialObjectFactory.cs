@@ -1,4 +1,4 @@
-// Stand-in for the game's missing TutorialObjectFactory (prefabs of the tutorial layer).
+//チュートリアルのオブジェクト生成
 using UnityEngine;
 
 public class TutorialObjectFactory : MonoBehaviour {

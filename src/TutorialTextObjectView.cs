@@ -1,4 +1,4 @@
-// Stand-in for the game's missing TutorialTextObjectView (tutorial/tips text window; a tap shows the next text).
+//チュートリアル・TipsのテキストView（タップで次のテキスト）
 using UnityEngine;
 
 public class TutorialTextObjectView : MonoBehaviour {

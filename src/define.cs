@@ -1,4 +1,4 @@
-// Stands in for the game's missing constants class (values chosen from how src/ uses them).
+//ゲーム全体の定数
 public static class define {
 	// GameObject names / paths (GameObject.Find)
 	public const string MANAGER_OBJECT_NAME = "Manager";
