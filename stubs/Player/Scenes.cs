@@ -13,6 +13,7 @@ public static class Scenes {
 		},
 		["Top"] = () => Root("Top", typeof(TopAnimObjectView), typeof(TopController)),
 		["Loading"] = () => Root("Loading", typeof(LoadingController)),
+		// Mypage is entered here; its hub scripts (MypageMainController, ...) are left out of the build for now (Game.csproj).
 		["Mypage"] = () => { },
 	};
 
