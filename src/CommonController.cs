@@ -27,6 +27,9 @@ public class CommonController : MonoBehaviour {
 
 	//シーン遷移アニメーション（開く）、終了後に破棄
 	protected void SceneChangeAnimFadeIn(){
+		if(null != GameObject.Find("SceneChange")){
+			Destroy(GameObject.Find("SceneChange"));
+		}
 		SsSprite ss = CreateSceneChangeObject();
 		ss.AnimationFinished = SceneChangeAnimFadeInComplete;
 		ss.Play();

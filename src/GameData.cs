@@ -160,6 +160,7 @@ public class GameData : MonoBehaviour {
 		OwnerDataSaveClass s = new OwnerDataSaveClass();
 		s.name = player_name;
 		s.sex = owner_sex;
+		s.eye = owner_eye;
 		s.all_animal_data_key = Keys(all_animal_data); s.all_animal_data_value = Vals(all_animal_data);
 		s.favorite_data_key = Keys(favorite_pet); s.favorite_data_value = Vals(favorite_pet);
 		s.favorite_key = Keys(favorite_animal); s.favorite_val = Vals(favorite_animal);
@@ -173,6 +174,7 @@ public class GameData : MonoBehaviour {
 		OwnerDataSaveClass s = SaveController.LoadAndDeserialize<OwnerDataRapper>(OWNER_KEY).int_rapper[0];
 		player_name = s.name;
 		owner_sex = s.sex;
+		owner_eye = s.eye;
 		Fill(all_animal_data, s.all_animal_data_key, s.all_animal_data_value);
 		Fill(favorite_pet, s.favorite_data_key, s.favorite_data_value);
 		Fill(favorite_animal, s.favorite_key, s.favorite_val);

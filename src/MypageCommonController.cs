@@ -193,9 +193,10 @@ public class MypageCommonController : CommonController {
         TimeSpan time_span = DateTime.Parse(s_model.GetNowTimeSever()) - DateTime.Parse(s_model.GetRecorveryTime());
         double spend_time = time_span.TotalSeconds; 
         Debug.Log("spantime:" + spend_time);
-        if(s_model.CalculateRecorveryFoodInTime(spend_time) != 0)
+        double recorvery_remain_time = s_model.CalculateRecorveryFoodInTime(spend_time);
+        if(recorvery_remain_time != 0)
         {        
-            remain_time = s_model.CalculateRecorveryFoodInTime(spend_time);
+            remain_time = recorvery_remain_time;
             Debug.Log("remain_time:" + remain_time);
         }
         Food.GetComponent<FoodObjectView>().SetFoodInit(s_model);

@@ -61,6 +61,7 @@ public class OwnerDataSaveClass
 {
 	public string name;
 	public int sex;
+	public int eye;
 	
 	public List<int> all_animal_data_key = new List<int>();
 	public List<int> all_animal_data_value = new List<int>();

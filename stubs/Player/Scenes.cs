@@ -1,5 +1,6 @@
-// Stand-in for the game's Unity scenes: the short table of the roots each scene holds and the scripts on them.
-// Roots are placeholders: what a script asks of them (child objects, sprites, text meshes) they gain on demand.
+// Stand-in for the game's Unity scenes and prefabs: the short table of the roots each scene holds, the scripts on
+// them, and the children that the code finds by name. Roots and prefabs are placeholders: what a script asks of them
+// (child objects, sprites, text meshes) they gain on demand.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,8 +14,42 @@ public static class Scenes {
 		},
 		["Top"] = () => Root("Top", typeof(TopAnimObjectView), typeof(TopController)),
 		["Loading"] = () => Root("Loading", typeof(LoadingController)),
-		// Mypage is entered here; its hub scripts (MypageMainController, ...) are left out of the build for now (Game.csproj).
-		["Mypage"] = () => { },
+		// The hub: head, foot, menu and food; the pet home, and the owner home (inactive until the foot's owner button).
+		["Mypage"] = () => {
+			GameObject common = Root(define.MYPAGE_COMMON_OBJECT_NAME, typeof(MypageCommonObjectFactory), typeof(MypageCommonController));
+			Child(common.GetComponent<MypageCommonController>().Head, define.HEAD_TEXT_OBJECTNAME);
+			MypageMainController main = Root(define.MYPAGE_MAIN_OBJECT_NAME, typeof(MypageMainController)).GetComponent<MypageMainController>();
+			UnityEngine.Object.Destroy(main.CommonObject);
+			main.CommonObject = common;
+			main.OwnerMain.SetActive(false);
+			main.OwnerMain.AddComponent<OwnerMainController>();
+			Favorites(main.OwnerMain.GetComponent<OwnerMainController>().FavoriteAnimal, define.OWNERMAIN_FAVORITE_SCROLLNAME);
+			main.PetMain.AddComponent<PetMainController>();
+			Favorites(main.PetMain.GetComponent<PetMainController>().FavoritePet, define.PETMAIN_FAVORITE_SCROLLNAME);
+		},
+	};
+
+	// Prefab path -> the children that the code finds by name (GameObject.Find) or expects inactive ("~Name").
+	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]> {
+		["SceneLayer/Tutorial"] = new[] { "~SignUpBefore", "~SignUp", "~Confirmation", "~SignUpAfter" },
+		["SceneLayer/Help"] = new[] { define.HELP_TITLE_OBJECTNAME },
+		["SceneLayer/Info"] = new[] { define.INFO_TITLE_OBJECTNAME },
+	};
+
+	// Prefab path -> what the prefab sets on its children in the inspector.
+	static readonly Dictionary<string, Action<GameObject>> settings = new Dictionary<string, Action<GameObject>> {
+		// The head menu's buttons and their menu_kind (MypageCommonController.CreateScneneController: 1 News .. 9 Credit).
+		["Common/Prefab/Menu"] = menu => {
+			string[] buttons = { "News", "Farm", "Animal", "Shop", "Link", "User", "Help", "Setting", "Credit" };
+			for (int i = 0; i < buttons.Length; i++) Child(menu, buttons[i]).AddComponent<MypageMenuBtnObjectView>().menu_kind = i + 1;
+		},
+		// The farm's favourite slots and their favorite_no (FarmController.FavoritePetObject: SetFavoriteParentObjectView.Icon_1 .. Icon_8).
+		["SceneLayer/Farm"] = farm => {
+			GameObject favorite = Child(farm, "FavoritePetObject");
+			for (int i = 1; i <= 8; i++) Child(favorite, "Icon_" + i).AddComponent<SetFavoriteIconObjectView>().favorite_no = i;
+		},
+		// The pet release popup's yes button (PetReleasePopUpObjectView.Yesbtn).
+		["Farm/Prefab/ReleasePopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
 	};
 
 	public static bool Build(string scene) {
@@ -23,9 +58,27 @@ public static class Scenes {
 		return true;
 	}
 
+	public static void BuildPrefab(string path, GameObject prefab) {
+		if (prefabs.TryGetValue(path, out string[] children))
+			foreach (string name in children) Child(prefab, name.TrimStart('~')).SetActive(!name.StartsWith("~"));
+		if (settings.TryGetValue(path, out Action<GameObject> set)) set(prefab);
+	}
+
 	static GameObject Root(string name, params Type[] scripts) {
 		GameObject go = Host.CreatePlaceholder(name);
 		foreach (Type t in scripts) go.AddComponent(t);
+		return go;
+	}
+
+	// A favourites row: its scroll area and the slots Icon_1 .. Icon_8 with their favorite_no.
+	static void Favorites(GameObject row, string scroll) {
+		Child(row, scroll);
+		for (int i = 1; i <= 8; i++) Child(row, "Icon_" + i).AddComponent<FavoriteIconObjectView>().favorite_no = i;
+	}
+
+	static GameObject Child(GameObject parent, string name) {
+		GameObject go = Host.CreatePlaceholder(name);
+		go.transform.parent = parent.transform;
 		return go;
 	}
 }

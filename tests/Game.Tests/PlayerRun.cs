@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -46,6 +47,28 @@ public sealed class PlayerRun : IDisposable {
 	public void WaitFor(string text) {
 		for (int i = 0; i < 600 && !Output.Contains(text); i++) Thread.Sleep(100);
 		Assert.Contains(text, Output);
+	}
+
+	// A first start through the sign-up: the welcome texts, the name, and the texts after it; then the pet home.
+	public static readonly string[] SignUp = { "wait 4", "tap Top", "wait 6", "tap SignUpBefore", "tap SignUpBefore", "tap SignUpBefore", "wait 2",
+		"type NameText たろう", "tap SignUp OnOKClick", "tap Confirmation OnOKClick", "wait 1", "tap SignUpAfter", "tap SignUpAfter", "wait 4" };
+
+	// Changes the saved game through the game's own data and model, as play would have changed it.
+	public void EditSave(Action<CommonModel, GameData> edit) {
+		PlayerPrefs.FilePath = Path.Combine(Data, "PlayerPrefs.json");
+		GameObject manager = new GameObject(define.MANAGER_OBJECT_NAME);
+		GameData data = manager.AddComponent<GameData>();
+		edit(manager.AddComponent<CommonModel>(), data);
+		data.Save();
+		UnityEngine.Object.Destroy(manager);
+		Host.Frame();
+	}
+
+	// A signed-up player whose tutorial is cleared (the guided tutorial is not played here), changed by edit.
+	public void SignedUp(Action<CommonModel, GameData> edit = null) {
+		Start();
+		Play(SignUp);
+		EditSave((model, data) => { data.tutorial_clear_flg = true; edit?.Invoke(model, data); });
 	}
 
 	static int FreePort() {

@@ -16,6 +16,8 @@ namespace UnityEngine {
 
 		// The host's scene table: builds the roots of the named scene; false when there is no such scene.
 		public static Func<string, bool> SceneBuilder = name => false;
+		// The host's prefab table: adds to a loaded prefab the children that the code finds by name.
+		public static Action<string, GameObject> PrefabBuilder = (path, prefab) => { };
 		public static Action<string> Log = Console.WriteLine;
 		public static string ResourcesPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static string CurrentScene { get; private set; }

@@ -1,6 +1,7 @@
 // Stand-in for Unity's object model: Object, GameObject, Component, Behaviour, MonoBehaviour, Transform.
 // Placeholders (prefabs, art and the host's scene roots) gain a component when the code asks for one they lack,
-// and the null public GameObject/Component fields of their scripts are filled with placeholder children.
+// and the null public GameObject/Component fields of their scripts are filled with their children of that name,
+// or with new placeholder children.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -101,6 +102,8 @@ namespace UnityEngine {
 			}
 		}
 		GameObject Child(string name) {
+			Transform own = transform.Find(name);
+			if (own != null) return own.gameObject;
 			GameObject child = Placeholder(name, false);
 			child.transform.SetParentRaw(transform);
 			return child;

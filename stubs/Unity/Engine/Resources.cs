@@ -25,7 +25,7 @@ namespace UnityEngine {
 				o = new TextAsset { name = name, text = File.ReadAllText(file) };
 			}
 			else if (path.StartsWith("SE/") || path.StartsWith("BGM/")) o = new AudioClip { name = name };
-			else o = GameObject.Placeholder(name, false);
+			else { o = GameObject.Placeholder(name, false); Host.PrefabBuilder(path, (GameObject)o); }
 			return loaded[path] = o;
 		}
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
