@@ -531,8 +531,8 @@ public class ResultController: CommonController
 			if("-1" == return_code)//既にフレンド申請中だったら
 			{
 				GameObject result_end = GetComponent<ResultObjectFactory>().CreateFriendRequestEndPopUpObject();
-           		result_end.transform.GetComponent<CallBackOKPopUpObjectView>().SetText("すでにフレンド申請済みです");
-				result_end.transform.GetComponent<CallBackOKPopUpObjectView>().pushed_btn = new CallBackOKPopUpObjectView.funcDelegate(AdjustNaviAnim);
+           		result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().SetText("すでにフレンド申請済みです");
+				result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().click_btn = new OKAndCallBackPopUpObjectView.funcDelegate(AdjustNaviAnim);
             	result_end.transform.parent = transform;
            		result_end.transform.localPosition = new Vector3(0, 0, -10);
 				return;
@@ -540,8 +540,8 @@ public class ResultController: CommonController
 			else if("-2" == return_code)//自分のフレンドがいっぱいだったら
 			{
 				GameObject result_end = GetComponent<ResultObjectFactory>().CreateFriendRequestEndPopUpObject();
-           		result_end.transform.GetComponent<CallBackOKPopUpObjectView>().SetText("あなたのフレンドがいっぱいです");
-				result_end.transform.GetComponent<CallBackOKPopUpObjectView>().pushed_btn = new CallBackOKPopUpObjectView.funcDelegate(AdjustNaviAnim);
+           		result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().SetText("あなたのフレンドがいっぱいです");
+				result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().click_btn = new OKAndCallBackPopUpObjectView.funcDelegate(AdjustNaviAnim);
             	result_end.transform.parent = transform;
            		result_end.transform.localPosition = new Vector3(0, 0, -10);
 				return;
@@ -549,8 +549,8 @@ public class ResultController: CommonController
 			else if("-3" == return_code)//相手のフレンドがいっぱいだったら
 			{
 				GameObject result_end = GetComponent<ResultObjectFactory>().CreateFriendRequestEndPopUpObject();
-           		result_end.transform.GetComponent<CallBackOKPopUpObjectView>().SetText("相手のフレンドがいっぱいでした");
-				result_end.transform.GetComponent<CallBackOKPopUpObjectView>().pushed_btn = new CallBackOKPopUpObjectView.funcDelegate(AdjustNaviAnim);
+           		result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().SetText("相手のフレンドがいっぱいでした");
+				result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().click_btn = new OKAndCallBackPopUpObjectView.funcDelegate(AdjustNaviAnim);
             	result_end.transform.parent = transform;
            		result_end.transform.localPosition = new Vector3(0, 0, -10);
 				return;
@@ -558,8 +558,8 @@ public class ResultController: CommonController
 			else//申請処理完了
 			{
 				GameObject result_end = GetComponent<ResultObjectFactory>().CreateFriendRequestEndPopUpObject();
-           		result_end.transform.GetComponent<CallBackOKPopUpObjectView>().SetText("フレンド申請が完了しました");
-				result_end.transform.GetComponent<CallBackOKPopUpObjectView>().pushed_btn = new CallBackOKPopUpObjectView.funcDelegate(AdjustNaviAnim);
+           		result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().SetText("フレンド申請が完了しました");
+				result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().click_btn = new OKAndCallBackPopUpObjectView.funcDelegate(AdjustNaviAnim);
             	result_end.transform.parent = transform;
            		result_end.transform.localPosition = new Vector3(0, 0, -10);
 			}
@@ -568,8 +568,8 @@ public class ResultController: CommonController
 		{
 			Debug.Log("NGNGNGNGN!!!");//error
 			GameObject result_end = GetComponent<ResultObjectFactory>().CreateFriendRequestEndPopUpObject();
-           	result_end.transform.GetComponent<CallBackOKPopUpObjectView>().SetText("通信エラーが発生致しました");
-			result_end.transform.GetComponent<CallBackOKPopUpObjectView>().pushed_btn = new CallBackOKPopUpObjectView.funcDelegate(AdjustNaviAnim);
+           	result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().SetText("通信エラーが発生致しました");
+			result_end.transform.GetComponent<OKAndCallBackPopUpObjectView>().click_btn = new OKAndCallBackPopUpObjectView.funcDelegate(AdjustNaviAnim);
         	result_end.transform.parent = transform;
        		result_end.transform.localPosition = new Vector3(0, 0, -10);
 		}

@@ -27,11 +27,18 @@ public static class Scenes {
 			main.PetMain.AddComponent<PetMainController>();
 			Favorites(main.PetMain.GetComponent<PetMainController>().FavoritePet, define.PETMAIN_FAVORITE_SCROLLNAME);
 		},
+		// The adventure: the map, the pet and the UI under Adventure, and the head (turns, items, enemies) in AdventureCommon.
+		["Adventure"] = () => {
+			Root(define.ADVENTURE_COMMON_OBJECT_NAME, typeof(AdventureCommonObjectView));
+			GameObject adventure = Root(define.ADVENTURE_MAIN_OBJECT_NAME, typeof(AdventureModel), typeof(AdventureObjectFactory), typeof(SetAdventureSystemBalance), typeof(AdventureController));
+			Child(adventure.GetComponent<AdventureController>().DetailMapObject, define.ADVENTURE_DETAILMAP_SCROLLNAME);
+		},
 	};
 
 	// Prefab path -> the children that the code finds by name (GameObject.Find) or expects inactive ("~Name").
 	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]> {
 		["SceneLayer/Tutorial"] = new[] { "~SignUpBefore", "~SignUp", "~Confirmation", "~SignUpAfter" },
+		["SceneLayer/SelectAdventure"] = new[] { define.SELECTADVENTURE_STAGE_OBJECTNAME, define.SELECTADVENTURE_MAPICON_OBJECTNAME },
 		["SceneLayer/Help"] = new[] { define.HELP_TITLE_OBJECTNAME },
 		["SceneLayer/Info"] = new[] { define.INFO_TITLE_OBJECTNAME },
 	};

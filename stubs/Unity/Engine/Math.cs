@@ -43,6 +43,8 @@ namespace UnityEngine {
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static int Abs(int v) { return Math.Abs(v); }
 		public static float Abs(float v) { return Math.Abs(v); }
+		public static float Min(float a, float b) { return Math.Min(a, b); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 	}
 
 	// Seedable, so that runs are repeatable.

@@ -1,0 +1,1 @@
+public class BattleController : CommonController { public void Init(){} }
