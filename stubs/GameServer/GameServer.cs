@@ -17,12 +17,14 @@ public sealed class GameServer : IDisposable
 	{
 		public int next_id = 1;
 		public List<User> users = new();
+		public List<User> others = new() { new User { id = 9001, name = "ゆうた", sex = "0", pet_kind = "2" } };
 		public List<Info> info = new() {
 			new Info { id = 1, title = "ようこそ", text = "プレゼントを受け取ってね", release_date = "2014/04/01", present_text = "マナ5個", present_type = 1, present_count = 5 },
 			new Info { id = 2, title = "お知らせ", text = "イベントは準備中です", release_date = "2014/04/02", present_text = "" } };
 		public List<Dictionary<string, string>> mana_shop = new[] { (1, 100), (6, 500), (12, 1000), (30, 2400), (60, 4800), (85, 6800) }
 			.Select(p => new Dictionary<string, string> { ["app_product_id"] = "mana_" + p.Item1, ["item_count"] = p.Item1 + "", ["price"] = p.Item2 + "" }).ToList();
-		public List<Dictionary<string, string>> events = new(), purchases = new();
+		public List<Dictionary<string, string>> events = new() {
+			new() { ["map_no"] = "E_1", ["title"] = "さばくのオアシス", ["place_kind"] = "2", ["limit_turn"] = "12", ["need_food"] = "5" } }, purchases = new();
 	}
 
 	static readonly JsonSerializerOptions Opt = new() { IncludeFields = true, WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
@@ -63,7 +65,7 @@ public sealed class GameServer : IDisposable
 		c.Response.Close();
 	}
 
-	User Find(string id) => state.users.FirstOrDefault(x => x.id != 0 && x.id + "" == id);
+	User Find(string id) => state.users.Concat(state.others).FirstOrDefault(x => x.id != 0 && x.id + "" == id);
 
 	static string Ago(DateTime t)
 	{
@@ -124,7 +126,7 @@ public sealed class GameServer : IDisposable
 		case "UpdatePlayPetKind": u.pet_kind = f["pet_kind"]; return true;
 		case "GetRequestFriendList": r["friend_request_list"] = u.requests.Select(i => Card(Find(i + ""))).ToList(); return true;
 		case "GetFriendList": case "GetAdventureSelectFriendList": r["friend_list"] = u.friends.Select(i => Card(Find(i + ""))).ToList(); return true;
-		case "GetAdventureSelectUserList": r["friend_list"] = state.users.Where(x => x.id != 0 && x != u && !u.friends.Contains(x.id)).Take(5).Select(Card).ToList(); return true;
+		case "GetAdventureSelectUserList": r["friend_list"] = state.users.Concat(state.others).Where(x => x.id != 0 && x != u && !u.friends.Contains(x.id)).Take(5).Select(Card).ToList(); return true;
 		case "GetEventMapList": r["event_list"] = state.events; return true;
 		case "RequestFriend":
 			if (t == null) return false;

@@ -41,6 +41,9 @@ public static class Scenes {
 		["SceneLayer/SelectAdventure"] = new[] { define.SELECTADVENTURE_STAGE_OBJECTNAME, define.SELECTADVENTURE_MAPICON_OBJECTNAME },
 		["SceneLayer/Help"] = new[] { define.HELP_TITLE_OBJECTNAME },
 		["SceneLayer/Info"] = new[] { define.INFO_TITLE_OBJECTNAME },
+		["SceneLayer/Animal"] = new[] { define.ANIMAL_PET_SCROLLNAME, define.ANIMAL_PET_ICON_OBJECTNAME },
+		["Friend/Prefab/FriendList"] = new[] { "~ReleaseBtn" },
+		["Shop/Prefab/GatyaMenu"] = new[] { "~PetEndText", "~FoodEndtext" },
 	};
 
 	// Prefab path -> what the prefab sets on its children in the inspector.
@@ -55,8 +58,39 @@ public static class Scenes {
 			GameObject favorite = Child(farm, "FavoritePetObject");
 			for (int i = 1; i <= 8; i++) Child(favorite, "Icon_" + i).AddComponent<SetFavoriteIconObjectView>().favorite_no = i;
 		},
+		// The animal layer's favourite slots and their favorite_no (AnimalController.FavoriteAnimalObject: FavoriteAnimalObject/Icon_1 .. Icon_8).
+		["SceneLayer/Animal"] = animal => {
+			GameObject favorite = Child(animal, "FavoriteAnimalObject");
+			for (int i = 1; i <= 8; i++) Child(favorite, "Icon_" + i).AddComponent<SetFavoriteIconObjectView>().favorite_no = i;
+		},
+		// The friend layer's three tab pages, each holding its own parts; the list page is the one shown first.
+		["SceneLayer/Friend"] = friend => {
+			FriendController c = friend.AddComponent<FriendController>();
+			foreach (GameObject part in new[] { c.SearchBtn, c.TextBtn }) part.transform.parent = c.SearchLayer.transform;
+			foreach (GameObject part in new[] { c.RequestFriendArea, c.RequestFrienScroll }) part.transform.parent = c.RequestLayer.transform;
+			foreach (GameObject part in new[] { c.FriendListArea, c.FriendListScroll, c.EditBtn, c.FriendMaxCount, c.FriendCount }) part.transform.parent = c.FriendLayer.transform;
+			c.SearchLayer.SetActive(false);
+			c.RequestLayer.SetActive(false);
+		},
+		// The friend release popup's yes button (ReleasePopUpObjectView.Yesbtn).
+		["Friend/Prefab/ReleasePopup"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
+		// The stage confirm popup's yes button (AdventureConfirmPopUpObjectView.Yesbtn).
+		["SelecteAdventure/Prefab/AdventureConfirmPopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
 		// The pet release popup's yes button (PetReleasePopUpObjectView.Yesbtn).
 		["Farm/Prefab/ReleasePopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
+		// The shop's yes/no popups: their yes buttons (Yesbtn of PayGatyaPopUpObjectView, FriendPopUpObjectView, FoodPopUpObjectView, FarmPopUpObjectView).
+		["Shop/Prefab/PayGatyaPopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
+		["Shop/Prefab/FriendIncrease"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
+		["Shop/Prefab/FoodIncrease"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
+		["Shop/Prefab/FarmIncrease"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
+		// The shop's plain popups close on a touch (OKPopUpObjectView).
+		["Shop/Prefab/PayErrorPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
+		["Shop/Prefab/FriendSuccessPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
+		["Shop/Prefab/FoodSuccessPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
+		["Shop/Prefab/FarmSuccessPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
+		// The gacha shows: the three eggs of PayGatyaObjectView are the buttons under Btn (GatyaBtnParentObjectView).
+		["Shop/Prefab/PayGatyaAnim"] = GatyaEggs,
+		["Shop/Prefab/PetGatyaAnim"] = GatyaEggs,
 	};
 
 	public static bool Build(string scene) {
@@ -81,6 +115,11 @@ public static class Scenes {
 	static void Favorites(GameObject row, string scroll) {
 		Child(row, scroll);
 		for (int i = 1; i <= 8; i++) Child(row, "Icon_" + i).AddComponent<FavoriteIconObjectView>().favorite_no = i;
+	}
+
+	static void GatyaEggs(GameObject anim) {
+		PayGatyaObjectView view = anim.AddComponent<PayGatyaObjectView>();
+		foreach (GameObject egg in new[] { view.Left_Btn, view.Center_Btn, view.Righe_Btn }) egg.transform.parent = view.Btn.transform;
 	}
 
 	static GameObject Child(GameObject parent, string name) {

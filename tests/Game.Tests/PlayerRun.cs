@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -69,6 +71,26 @@ public sealed class PlayerRun : IDisposable {
 		Start();
 		Play(SignUp);
 		EditSave((model, data) => { data.tutorial_clear_flg = true; edit?.Invoke(model, data); });
+	}
+
+	// Plays in this process, for what only a test's own call may set (a paid purchase): wait S, tap NAME, tap NAME METHOD.
+	// The game, its scenes and its save are this run's; at the end every object of the game is destroyed, and its data returned.
+	public GameData PlayHere(params string[] commands) {
+		PlayerPrefs.FilePath = Path.Combine(Data, "PlayerPrefs.json");
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", Url);
+		Host.SceneBuilder = Scenes.Build;
+		Host.PrefabBuilder = Scenes.BuildPrefab;
+		Host.LoadScene("Logo");
+		foreach (string[] w in commands.Select(c => c.Split(' '))) {
+			if (w[0] == "wait") { Host.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); continue; }
+			GameObject go = GameObject.Find(w[1]);
+			foreach (string method in w.Length > 2 ? new[] { w[2] } : new[] { "OnDown", "OnUp", "OnClick" }) Host.Send(go, method);
+			Host.Frame();
+		}
+		GameData data = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<GameData>();
+		foreach (GameObject root in Host.Roots) UnityEngine.Object.Destroy(root);
+		Host.Frame();
+		return data;
 	}
 
 	static int FreePort() {
