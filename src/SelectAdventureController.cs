@@ -556,10 +556,10 @@ public class SelectAdventureController : CommonController {
 				EasyAnalytics.Instance.sendView("Adventure_Event_"+ s_model.GetNowMapNo() );
 		
 				//Event
-				s_model.SetGoingAdventureMapInfo(2,"イベントマップ\n"+s_model.GetEventMapTitle( s_model.GetSelectedMapNo()), string.Empty, 0);
+				s_model.SetGoingAdventureMapInfo(2,"イベントマップ\n"+s_model.GetEventMapTitle( s_model.GetNowMapNo()), string.Empty, 0);
 			
 				//事前にイベントマップ種別をセットしてから調査する
-				s_model.SetEventMapPlaceKind(s_model.GetSelectedMapNo() );
+				s_model.SetEventMapPlaceKind(s_model.GetNowMapNo() );
 			}else if( event_kind == 11) 
 			{
 				//フレンドマップ

@@ -31,7 +31,12 @@ public static class Scenes {
 		["Adventure"] = () => {
 			Root(define.ADVENTURE_COMMON_OBJECT_NAME, typeof(AdventureCommonObjectView));
 			GameObject adventure = Root(define.ADVENTURE_MAIN_OBJECT_NAME, typeof(AdventureModel), typeof(AdventureObjectFactory), typeof(SetAdventureSystemBalance), typeof(AdventureController));
-			Child(adventure.GetComponent<AdventureController>().DetailMapObject, define.ADVENTURE_DETAILMAP_SCROLLNAME);
+			AdventureController controller = adventure.GetComponent<AdventureController>();
+			Child(controller.DetailMapObject, define.ADVENTURE_DETAILMAP_SCROLLNAME);
+			// the maps' icon groups (MiniMapIconObjectView.SetPosition); the detail map opens from the mini map
+			foreach (GameObject map in new[] { controller.MiniMapObject, controller.DetailMapObject })
+				foreach (string group in new[] { "Normal", "Event", "Disaster", "Enemy" }) Child(map, group);
+			controller.DetailMapObject.SetActive(false);
 		},
 	};
 
@@ -78,6 +83,10 @@ public static class Scenes {
 		["SelecteAdventure/Prefab/AdventureConfirmPopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
 		// The pet release popup's yes button (PetReleasePopUpObjectView.Yesbtn).
 		["Farm/Prefab/ReleasePopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
+		// The move dice and their dice_no (ShakingDiceAllItemobjectView.Dice_1, Dice_2).
+		["Adventure/Prefab/DiceLayerPrefab"] = layer => {
+			for (int i = 1; i <= 2; i++) Child(layer, "Dice_" + i).AddComponent<DiceObjectView>().dice_no = i;
+		},
 		// The shop's yes/no popups: their yes buttons (Yesbtn of PayGatyaPopUpObjectView, FriendPopUpObjectView, FoodPopUpObjectView, FarmPopUpObjectView).
 		["Shop/Prefab/PayGatyaPopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
 		["Shop/Prefab/FriendIncrease"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
