@@ -44,6 +44,7 @@ public static class Scenes {
 	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]> {
 		["SceneLayer/Tutorial"] = new[] { "~SignUpBefore", "~SignUp", "~Confirmation", "~SignUpAfter" },
 		["SceneLayer/SelectAdventure"] = new[] { define.SELECTADVENTURE_STAGE_OBJECTNAME, define.SELECTADVENTURE_MAPICON_OBJECTNAME },
+		["Adventure/Prefab/HeadMenu"] = new[] { "~RetiaObject" },
 		["SceneLayer/Help"] = new[] { define.HELP_TITLE_OBJECTNAME },
 		["SceneLayer/Info"] = new[] { define.INFO_TITLE_OBJECTNAME },
 		["SceneLayer/Animal"] = new[] { define.ANIMAL_PET_SCROLLNAME, define.ANIMAL_PET_ICON_OBJECTNAME },
@@ -77,21 +78,10 @@ public static class Scenes {
 			c.SearchLayer.SetActive(false);
 			c.RequestLayer.SetActive(false);
 		},
-		// The friend release popup's yes button (ReleasePopUpObjectView.Yesbtn).
-		["Friend/Prefab/ReleasePopup"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
-		// The stage confirm popup's yes button (AdventureConfirmPopUpObjectView.Yesbtn).
-		["SelecteAdventure/Prefab/AdventureConfirmPopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
-		// The pet release popup's yes button (PetReleasePopUpObjectView.Yesbtn).
-		["Farm/Prefab/ReleasePopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
 		// The move dice and their dice_no (ShakingDiceAllItemobjectView.Dice_1, Dice_2).
 		["Adventure/Prefab/DiceLayerPrefab"] = layer => {
 			for (int i = 1; i <= 2; i++) Child(layer, "Dice_" + i).AddComponent<DiceObjectView>().dice_no = i;
 		},
-		// The shop's yes/no popups: their yes buttons (Yesbtn of PayGatyaPopUpObjectView, FriendPopUpObjectView, FoodPopUpObjectView, FarmPopUpObjectView).
-		["Shop/Prefab/PayGatyaPopUp"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
-		["Shop/Prefab/FriendIncrease"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
-		["Shop/Prefab/FoodIncrease"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
-		["Shop/Prefab/FarmIncrease"] = popup => Child(popup, "Yesbtn").AddComponent<YesNoObjectView>().selection = true,
 		// The shop's plain popups close on a touch (OKPopUpObjectView).
 		["Shop/Prefab/PayErrorPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
 		["Shop/Prefab/FriendSuccessPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
@@ -100,6 +90,15 @@ public static class Scenes {
 		// The gacha shows: the three eggs of PayGatyaObjectView are the buttons under Btn (GatyaBtnParentObjectView).
 		["Shop/Prefab/PayGatyaAnim"] = GatyaEggs,
 		["Shop/Prefab/PetGatyaAnim"] = GatyaEggs,
+	};
+
+	// Prefab path -> its yes button: the YesNoObjectView whose selection the prefab sets true (the other one answers no).
+	static readonly Dictionary<string, string> yes = new Dictionary<string, string> {
+		["SelecteAdventure/Prefab/AdventureConfirmPopUp"] = "Yesbtn", ["SelecteAdventure/Prefab/FoodRecoveryPopUp"] = "Yesbtn",
+		["Adventure/Prefab/OwnerSkillPopUp"] = "Yesbtn", ["Adventure/Prefab/HeadMenu"] = "RetiaYes", ["Result/Prefab/FriendRequestPopUp"] = "Yesbtn",
+		["PetDetail/Prefab/GrowthPopUp"] = "Yesbtn", ["PetDetail/Prefab/EvolutionPopUp"] = "Yesbtn", ["PetDetail/Prefab/OfficerPopUp"] = "Yesbtn",
+		["Farm/Prefab/ReleasePopUp"] = "Yesbtn", ["Friend/Prefab/ReleasePopup"] = "Yesbtn", ["Shop/Prefab/PayGatyaPopUp"] = "Yesbtn",
+		["Shop/Prefab/FriendIncrease"] = "Yesbtn", ["Shop/Prefab/FoodIncrease"] = "Yesbtn", ["Shop/Prefab/FarmIncrease"] = "Yesbtn",
 	};
 
 	public static bool Build(string scene) {
@@ -112,6 +111,7 @@ public static class Scenes {
 		if (prefabs.TryGetValue(path, out string[] children))
 			foreach (string name in children) Child(prefab, name.TrimStart('~')).SetActive(!name.StartsWith("~"));
 		if (settings.TryGetValue(path, out Action<GameObject> set)) set(prefab);
+		if (yes.TryGetValue(path, out string button)) Child(prefab, button).AddComponent<YesNoObjectView>().selection = true;
 	}
 
 	static GameObject Root(string name, params Type[] scripts) {
