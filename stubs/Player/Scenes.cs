@@ -82,6 +82,16 @@ public static class Scenes {
 		["Adventure/Prefab/DiceLayerPrefab"] = layer => {
 			for (int i = 1; i <= 2; i++) Child(layer, "Dice_" + i).AddComponent<DiceObjectView>().dice_no = i;
 		},
+		// The battle's enemy touches and the position each selects (BattleController.EnemyTouchLeft/Center/Right: SelectEnemyTouchObjectView.pos_no).
+		["SceneLayer/Battle"] = battle => {
+			Child(battle, "EnemyTouchLeft").AddComponent<SelectEnemyTouchObjectView>().pos_no = define.LEFT;
+			Child(battle, "EnemyTouchCenter").AddComponent<SelectEnemyTouchObjectView>().pos_no = define.CENTER;
+			Child(battle, "EnemyTouchRight").AddComponent<SelectEnemyTouchObjectView>().pos_no = define.RIGHT;
+		},
+		// The battle dice and their dice_no (ShakingBattleDiceAllItemObjectView.Dice_1, Dice_2).
+		["Battle/Prefab/BattleDiceLayer"] = layer => {
+			for (int i = 1; i <= 2; i++) Child(layer, "Dice_" + i).AddComponent<DiceObjectView>().dice_no = i;
+		},
 		// The shop's plain popups close on a touch (OKPopUpObjectView).
 		["Shop/Prefab/PayErrorPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
 		["Shop/Prefab/FriendSuccessPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
