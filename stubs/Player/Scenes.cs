@@ -3,6 +3,7 @@
 // (child objects, sprites, text meshes) they gain on demand.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public static class Scenes {
@@ -92,6 +93,25 @@ public static class Scenes {
 		["Battle/Prefab/BattleDiceLayer"] = layer => {
 			for (int i = 1; i <= 2; i++) Child(layer, "Dice_" + i).AddComponent<DiceObjectView>().dice_no = i;
 		},
+		// The pet detail layer: its four tab pages with the parts on each (PetDetailController's fields) and the lists that the
+		// controller finds by name (MoveDice, BattleDice, GrowthPetIcon, EvolutionIcon); the grow and evolution pages inside
+		// the growth page; the dice holders' faces with their die kind and face number.
+		["SceneLayer/PetDetail"] = detail => {
+			PetDetailController c = detail.AddComponent<PetDetailController>();
+			Parts(c.MoveLayer, c.MoveSetDiceSkillObject, c.MoveDiceSortBtn, Child(detail, define.PETDETAIL_MOVEDICE_OBJECTNAME));
+			Parts(c.BattleLayer, c.BattleSetDiceSkillObject, c.BattleDiceSortBtn, Child(detail, define.PETDETAIL_BATTLEDICE_OBJECTNAME));
+			Parts(c.GrowthLayer, c.GrowthTab, c.GrowLayer, c.EvolutionLayer);
+			Parts(c.GrowLayer, c.GrowthBtn, c.HelpBtn, Child(detail, define.PETDETAIL_GROWTH_PET_ICON_OBJECTNAME));
+			Parts(c.EvolutionLayer, c.EvolutionItemName, c.EvolutionItemContent, c.EvolutionItemBtn, Child(detail, define.PETDETAIL_EVOLUTION_ICON_OBJECTNAME));
+			Parts(c.AchievementLayer, c.AchievementParent, c.OfficerBtn);
+			DiceFaces(c.MoveSetDiceSkillObject, define.DICE_KIND_ADVENTURE_1, define.DICE_KIND_ADVENTURE_2);
+			DiceFaces(c.BattleSetDiceSkillObject, define.DICE_KIND_BATTLE_1, define.DICE_KIND_BATTLE_2);
+		},
+		// The battle skill icons' die (SkillIconObjectView's dice_kind).
+		["PetDetail/Prefab/Battle1SkillIcon"] = icon => Face(icon, define.DICE_KIND_BATTLE_1, 0),
+		["PetDetail/Prefab/Battle2SkillIcon"] = icon => Face(icon, define.DICE_KIND_BATTLE_2, 0),
+		// The growth help closes on a touch (OKPopUpObjectView).
+		["PetDetail/Prefab/GrowthHelp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
 		// The shop's plain popups close on a touch (OKPopUpObjectView).
 		["Shop/Prefab/PayErrorPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
 		["Shop/Prefab/FriendSuccessPopUp"] = popup => popup.AddComponent<OKPopUpObjectView>(),
@@ -134,6 +154,27 @@ public static class Scenes {
 	static void Favorites(GameObject row, string scroll) {
 		Child(row, scroll);
 		for (int i = 1; i <= 8; i++) Child(row, "Icon_" + i).AddComponent<FavoriteIconObjectView>().favorite_no = i;
+	}
+
+	// A page of a layer and the parts shown on it.
+	static void Parts(GameObject page, params GameObject[] parts) {
+		foreach (GameObject part in parts) part.transform.parent = page.transform;
+	}
+
+	// A dice holder (SetSkillObjectView): faces dice1_skill1..6 of die1 and dice2_skill1..6 of die2.
+	static void DiceFaces(GameObject holder, int die1, int die2) {
+		holder.AddComponent<SetSkillObjectView>();
+		for (int i = 1; i <= 6; i++) {
+			Face(holder.transform.Find("dice1_skill" + i).gameObject, die1, i);
+			Face(holder.transform.Find("dice2_skill" + i).gameObject, die2, i);
+		}
+	}
+
+	// A skill icon's die kind and face number (SkillIconObjectView's [SerializeField] _dice_kind, _dice_surface_no).
+	static void Face(GameObject icon, int kind, int surface) {
+		SkillIconObjectView view = icon.AddComponent<SkillIconObjectView>();
+		typeof(SkillIconObjectView).GetField("_dice_kind", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, kind);
+		typeof(SkillIconObjectView).GetField("_dice_surface_no", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, surface);
 	}
 
 	static void GatyaEggs(GameObject anim) {
