@@ -819,7 +819,7 @@ public class BattleModel : CommonModel
         }
         float attribute = GetAttributeRelation(own_attribute, their_attribute);
         int rndm = UnityEngine.Random.Range(1, own_power / 5);
-        float ans = diff + attribute + rndm;
+        float ans = diff * attribute + rndm;
         int result = (int)ans;
         if (result < 0)
         {

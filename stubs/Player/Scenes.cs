@@ -45,6 +45,7 @@ public static class Scenes {
 	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]> {
 		["SceneLayer/Tutorial"] = new[] { "~SignUpBefore", "~SignUp", "~Confirmation", "~SignUpAfter" },
 		["SceneLayer/SelectAdventure"] = new[] { define.SELECTADVENTURE_STAGE_OBJECTNAME, define.SELECTADVENTURE_MAPICON_OBJECTNAME },
+		["SelecteAdventure/Prefab/StageIcon"] = new[] { "~NewestText" },
 		["Adventure/Prefab/HeadMenu"] = new[] { "~RetiaObject" },
 		["SceneLayer/Help"] = new[] { define.HELP_TITLE_OBJECTNAME },
 		["SceneLayer/Info"] = new[] { define.INFO_TITLE_OBJECTNAME },
