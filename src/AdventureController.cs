@@ -141,7 +141,7 @@ public class AdventureController : CommonController{
 			tutorial_obj.name = define.TUTORIAL_OBJECT_NAME;
 			
             tutorial_obj.GetComponent<TutorialMypageController>().Adventure1TutoriaiInit();
-            tutorial_obj.GetComponent<TutorialMypageController>().tutorial_adventure1_end = CreatePetTurnStartController;
+            tutorial_obj.GetComponent<TutorialMypageController>().tutorial_adventure1_end = TutorialTurnChange;
         }
         else
         {

@@ -15,10 +15,10 @@ public class GameData : MonoBehaviour {
 	public int Food_Max = 100;
 	public int Friend_Max = 20;
 	public int Farm_Max = 20;
-	public string now_time;
+	public string now_time = System.DateTime.Now.ToString();
 	public string rocovery_time;
 	public int scene;
-	public int tutorial_no;
+	public int tutorial_no = TutorialMypageModel.TUTORIAL_FIRST;
 	public bool tutorial_clear_flg;
 	public bool complete_flg;
 	public bool sound_bgm = true;

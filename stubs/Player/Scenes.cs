@@ -43,7 +43,9 @@ public static class Scenes {
 
 	// Prefab path -> the children that the code finds by name (GameObject.Find) or expects inactive ("~Name").
 	static readonly Dictionary<string, string[]> prefabs = new Dictionary<string, string[]> {
-		["SceneLayer/Tutorial"] = new[] { "~SignUpBefore", "~SignUp", "~Confirmation", "~SignUpAfter" },
+		["SceneLayer/Tutorial"] = new[] { "~SignUpBefore", "~SignUp", "~Confirmation", "~SignUpAfter",
+			"Tutorial_Myapge_3", "Tutorial_SelectAdv_4", "Tutorial_Adventure_6", "Tutorial_Adventure_8",
+			"Tutorial_Evolution_1", "Tutorial_Evolution_2", "Tutorial_Evolution_3", "Tutorial_Evolution_5" },
 		["SceneLayer/SelectAdventure"] = new[] { define.SELECTADVENTURE_STAGE_OBJECTNAME, define.SELECTADVENTURE_MAPICON_OBJECTNAME },
 		["SelecteAdventure/Prefab/StageIcon"] = new[] { "~NewestText" },
 		["Adventure/Prefab/HeadMenu"] = new[] { "~RetiaObject" },
