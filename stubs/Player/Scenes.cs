@@ -96,6 +96,16 @@ public static class Scenes {
 		["Battle/Prefab/BattleDiceLayer"] = layer => {
 			for (int i = 1; i <= 2; i++) Child(layer, "Dice_" + i).AddComponent<DiceObjectView>().dice_no = i;
 		},
+		// The result layer (AdventureController.DisplayResultSceneController): its model, factory and controller. The simple
+		// result's board holds the detail and next buttons and the rows of found pets, evolution items and animals
+		// (SimpleResultObjectView shows them and goes with the board); the detail page opens from its button.
+		["SceneLayer/Result"] = result => {
+			result.AddComponent<ResultModel>();
+			result.AddComponent<ResultObjectFactory>();
+			ResultController c = result.AddComponent<ResultController>();
+			foreach (GameObject part in new[] { c.DetailBtn, c.NextBtn, c.GetPet, c.GetEvolution, c.GetAnimal }) part.transform.parent = c.SimpleResultObejct.transform;
+			c.DetailResultObject.SetActive(false);
+		},
 		// The pet detail layer: its four tab pages with the parts on each (PetDetailController's fields) and the lists that the
 		// controller finds by name (MoveDice, BattleDice, GrowthPetIcon, EvolutionIcon); the grow and evolution pages inside
 		// the growth page; the dice holders' faces with their die kind and face number.

@@ -59,7 +59,7 @@ public class TutorialTests {
 			"tap BattleDiceBtn OnCrick", "wait 6", "tap EnemyTouchCenter", "wait 12", "show", "tap PopUp(Clone)", Pages(1), "wait 14",
 			// turn 4: the last branch to the goal 1011 and its clear item; the result
 			"tap MoveDicePrefab(Clone) OnCrick", "wait 8", Pages(2), "tap ArrowPrefab(Clone)#1", "wait 8", "show", "tap PopUp(Clone)", "wait 6",
-			Pages(2), "tap Result/NextBtn", "wait 10", "tap Result/GetExp", "wait 4", Pages(2), "tap StatusBord/HomeBtn", "wait 10",
+			Pages(2), "tap SimpleResultObejct/NextBtn", "wait 10", "tap Result/GetExp", "wait 4", Pages(2), "tap StatusBord/HomeBtn", "wait 10",
 			// the evolution lesson: pet detail, growth, evolution, the level to the cap, the stone; then Mypage again
 			Pages(3), "tap ShopBtn", "tap PlayPet", "wait 3", Pages(2), "tap TabBtn/GrowthTab OnGrowthClick", "wait 1", Pages(2),
 			"tap EvolutionTab OnEvolutionClick", "wait 1", Pages(2), "wait 1", Pages(2), "tap EvolutionItemBtn", "tap EvolutionPopUp(Clone)/Yesbtn", "wait 8",
