@@ -61,6 +61,21 @@ public class ResultTests : IDisposable {
 	}
 
 	[Fact]
+	public void FirstClearOfAManaStageGivesOneManaThroughTheServer() {
+		using PlayerRun run = new PlayerRun();
+		using GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
+		server.Start();
+		run.Start("--no-server");
+		run.Play(PlayerRun.SignUp);
+		run.EditSave((model, data) => { data.tutorial_clear_flg = true; Strong(model, data); data.clear_map_data["1_1_1"].clear_flg = data.clear_map_data["1_1_2"].clear_flg = true; });
+		run.Start("--no-server");
+		string o = run.Play(Then(new[] { "tap AdventureSelectBtn", "wait 3", "tap StageIcon/5", "wait 1", "tap Yesbtn", "wait 10",
+			"tap MoveDicePrefab(Clone) OnCrick", "wait 15", "tap ArrowPrefab(Clone)#2", "wait 15", "tap PopUp(Clone)", "wait 10" }, Exp, new[] { "show" }));
+		Assert.Contains("マナを1個ゲットしました。", o);
+		Assert.Equal(11, server.state.users[0].mana);
+	}
+
+	[Fact]
 	public void AfterAnotherUsersMapTheOwnerGetsAFriendRequestOnYesAndNoneOnNo() {
 		using PlayerRun run = new PlayerRun();
 		using GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
