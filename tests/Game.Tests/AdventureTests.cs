@@ -31,25 +31,7 @@ public class AdventureTests {
 		return Regex.Matches(show, @"^    (\d+)\n(?:      .*\n)*?      " + Regex.Escape(child) + "$", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray();
 	}
 
-	static GameData Saved(PlayerRun run) {
-		GameData data = null;
-		run.EditSave((model, d) => data = d);
-		return data;
-	}
 
-	// A signed-up player on a server in this process; map, when given, is its event map E_1 (the other master data as shipped).
-	static GameServer Server(PlayerRun run, string map = null, Action<CommonModel, GameData> edit = null) {
-		string xml = Path.Combine(run.Data, "Xml");
-		Directory.CreateDirectory(xml);
-		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Xml"))) File.Copy(file, Path.Combine(xml, Path.GetFileName(file)));
-		if (map != null) File.WriteAllText(Path.Combine(xml, "Map_E_1.xml"), map);
-		GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"), xml);
-		server.Start();
-		run.Start("--no-server");
-		run.Play(PlayerRun.SignUp);
-		run.EditSave((model, data) => { data.tutorial_clear_flg = true; edit?.Invoke(model, data); });
-		return server;
-	}
 
 	// A straight event map from 1000 to the goal with nothing placed on it; at the goal a boss and a clear item of 5 mana.
 	static string Straight(int turn_limit, int goal) {
@@ -62,7 +44,7 @@ public class AdventureTests {
 	[Fact]
 	public void StageSelectMarksTheNewestStageListsEventFriendAndUserMapsAndWithTooLittleFoodRecoversItForAMana() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = Server(run, edit: (model, data) => { data.clear_map_data["1_1_1"].clear_flg = true; data.Food = 3; });
+		using GameServer server = run.SignedUpOnServer(edit: (model, data) => { data.clear_map_data["1_1_1"].clear_flg = true; data.Food = 3; });
 		server.state.users[0].friends.Add(9001);
 		server.state.others.Add(new GameServer.User { id = 9002, name = "はるか", pet_kind = "1" });
 		run.Start("--no-server");
@@ -82,7 +64,7 @@ public class AdventureTests {
 		Assert.Contains("Content \"のどか平原  エリア1\n森の入口\nへおつかいにいきますか？\"", shows[6]);
 		Assert.Contains("[scene] Adventure", o);
 		Assert.Equal(9, server.state.users[0].mana);
-		GameData saved = Saved(run);
+		GameData saved = run.Saved();
 		Assert.Equal(new object[] { "1_1_2", 100 - 5 - 1 }, new object[] { saved.map_no, saved.Food });
 	}
 
@@ -130,7 +112,7 @@ public class AdventureTests {
 	[Fact]
 	public void RetireFromTheHeadMenuOrRunningOutOfTurnsGoesBackToMypageWithNoReward() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = Server(run, Straight(1, 1010));
+		using GameServer server = run.SignedUpOnServer("Map_E_1.xml", Straight(1, 1010));
 		run.Start("--no-server");
 		string o = run.Play(Then(Stage1, "tap HeadMenuBtn", "tap HeadMenu(Clone) OnRetiaClick", "show", "tap RetiaYes", "wait 8",
 			"tap AdventureSelectBtn", "wait 3", EventMap, Roll, "wait 2", "tap PopUp(Clone)", "wait 7", "show", "wait 5"));
@@ -140,7 +122,7 @@ public class AdventureTests {
 		// a turn of the one-turn map (its item skill finds an item on the way), then the turn over
 		Assert.Contains("TurnOver(Clone)", shows[1]);
 		Assert.Contains("[scene] Mypage", o.Substring(o.LastIndexOf("> show")));
-		GameData saved = Saved(run);
+		GameData saved = run.Saved();
 		Assert.Equal(new object[] { 0, 1, 1, 10 }, new object[] { saved.all_pet_data[1].Ex, saved.all_pet_data.Count, saved.all_animal_data.Count, server.state.users[0].mana });
 		Assert.DoesNotContain(saved.clear_map_data.Values, map => map.clear_flg);
 	}
@@ -175,7 +157,7 @@ public class AdventureTests {
 	[Fact]
 	public void BossAtTheGoalThenTheGoalAnimationTheClearItemAndTheResult() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = Server(run, Straight(3, 1002), (model, data) => data.all_pet_data[1].power = 200);
+		using GameServer server = run.SignedUpOnServer("Map_E_1.xml", Straight(3, 1002), (model, data) => data.all_pet_data[1].power = 200);
 		run.Start("--no-server");
 		string o = run.Play(Then(EventMap, "tap MoveDicePrefab(Clone) OnCrick", "wait 30", "show", Attack, "wait 5", "show", "tap PopUp(Clone)", "wait 5"));
 		string[] shows = Shows(o);

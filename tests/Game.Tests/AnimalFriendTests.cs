@@ -12,11 +12,6 @@ public class AnimalFriendTests {
 	// The owner home's friend button, then the commands in the Friend layer.
 	static string[] Friend(params string[] commands) { return Then("tap OwnerBtn", "wait 3", "tap FriendBtn", "wait 3").Concat(commands).ToArray(); }
 
-	static GameData Saved(PlayerRun run) {
-		GameData data = null;
-		run.EditSave((model, d) => data = d);
-		return data;
-	}
 
 	// Two players on one server: A's port and B's port are two doors of the same server state.
 	sealed class TwoPlayers : System.IDisposable {
@@ -38,7 +33,7 @@ public class AnimalFriendTests {
 			run.Start("--no-server");
 			run.Play(PlayerRun.SignUp.Select(c => c.Replace("たろう", name)).ToArray());
 			run.EditSave((model, data) => data.tutorial_clear_flg = true);
-			return Server.state.users.Single(u => u.id == Saved(run).user_id);
+			return Server.state.users.Single(u => u.id == run.Saved().user_id);
 		}
 
 		public string Play(PlayerRun run, params string[] commands) {

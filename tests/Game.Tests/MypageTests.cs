@@ -10,11 +10,6 @@ public class MypageTests {
 
 	static string[] Then(params string[] commands) { return Start.Concat(commands).ToArray(); }
 
-	static GameData Saved(PlayerRun run) {
-		GameData data = null;
-		run.EditSave((model, d) => data = d);
-		return data;
-	}
 
 	[Fact]
 	public void SignUpRefusesABadNameThenSavesTheUserAndOpensThePetHome() {
@@ -32,7 +27,7 @@ public class MypageTests {
 		Assert.Contains("BlackBord", o.Substring(o.LastIndexOf("> show")));
 		GameServer.User user = server.state.users.Single();
 		Assert.Equal(new object[] { 1, "はなこ", define.OWNER_SEX_WOMAN + "" }, new object[] { user.id, user.name, user.sex });
-		GameData saved = Saved(run);
+		GameData saved = run.Saved();
 		Assert.Equal(new object[] { 1, "はなこ", define.OWNER_SEX_WOMAN, 3 }, new object[] { saved.user_id, saved.player_name, saved.owner_sex, saved.owner_eye });
 		run.Start("--no-server");
 		o = run.Play(Start);
@@ -50,17 +45,13 @@ public class MypageTests {
 		Assert.Contains("Name \"ワンニャ\"", before);
 		Assert.Contains("ManaText \"10\"", before);
 		Assert.Contains("Name \"ルニャン\"", o.Substring(o.LastIndexOf("> show")));
-		Assert.Equal(2, Saved(run).all_pet_data[Saved(run).play_pet_id].kind);
+		Assert.Equal(2, run.Saved().all_pet_data[run.Saved().play_pet_id].kind);
 	}
 
 	[Fact]
 	public void OwnerHomeChangesThePlayAnimalAndShowsAPendingFriendRequest() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
-		server.Start();
-		run.Start("--no-server");
-		run.Play(PlayerRun.SignUp);
-		run.EditSave((model, data) => { data.tutorial_clear_flg = true; data.all_animal_data[2] = define.ITEM_KIND_ANIMAL + 2; data.favorite_animal[2] = 2; });
+		using GameServer server = run.SignedUpOnServer(edit: (model, data) => { data.all_animal_data[2] = define.ITEM_KIND_ANIMAL + 2; data.favorite_animal[2] = 2; });
 		server.state.users.Add(new GameServer.User { id = 2, name = "じろう" });
 		server.state.users[0].requests.Add(2);
 		run.Start("--no-server");
@@ -68,7 +59,7 @@ public class MypageTests {
 		Assert.Contains("FriendNew", o);
 		Assert.Contains("Animal \"ヒツジ\"", o);
 		Assert.Contains("Animal \"フクロウ\"", o.Substring(o.LastIndexOf("> show")));
-		Assert.Equal(2, Saved(run).play_animal_id);
+		Assert.Equal(2, run.Saved().play_animal_id);
 	}
 
 	[Fact]
@@ -86,11 +77,7 @@ public class MypageTests {
 	[Fact]
 	public void InfoShowsTheListAndAPageAndAClaimedPresentAddsManaOnce() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
-		server.Start();
-		run.Start("--no-server");
-		run.Play(PlayerRun.SignUp);
-		run.EditSave((model, data) => data.tutorial_clear_flg = true);
+		using GameServer server = run.SignedUpOnServer();
 		run.Start("--no-server");
 		string o = run.Play(Then("show", "tap MenuBtn", "tap Menu/News", "wait 3", "tap InfoTitle(Clone)#1", "wait 1", "show",
 			"tap PresentGetBtn OnPresentClick", "wait 2", "show"));
@@ -113,7 +100,7 @@ public class MypageTests {
 		o = run.Play(Then("tap MenuBtn"));
 		Assert.DoesNotContain("bgm_mypage", o);
 		Assert.DoesNotContain("se_btn", o);
-		Assert.False(Saved(run).sound_bgm);
+		Assert.False(run.Saved().sound_bgm);
 	}
 
 	[Fact]
@@ -152,7 +139,7 @@ public class MypageTests {
 		Assert.Contains("Text \"ルニャンを逃がしました\"", o);
 		Assert.Contains("HasPet \"2\"", o.Substring(o.LastIndexOf("> show")));
 		Assert.DoesNotContain("ReleaseBtn", o.Substring(o.LastIndexOf("> show")));
-		GameData saved = Saved(run);
+		GameData saved = run.Saved();
 		Assert.Equal(new[] { 1, 3 }, saved.all_pet_data.Keys.OrderBy(k => k).ToArray());
 		Assert.Equal(3, saved.favorite_pet[2]);
 	}
@@ -173,7 +160,7 @@ public class MypageTests {
 		string enemies = o.Substring(o.LastIndexOf("> show"));
 		Assert.Contains("NewsText \"戦ったモンスターの図鑑\"", enemies);
 		Assert.DoesNotContain("CompleteAnim(Clone)", enemies);
-		Assert.True(Saved(run).complete_flg);
+		Assert.True(run.Saved().complete_flg);
 		run.Start();
 		Assert.DoesNotContain("おめでとう", run.Play(Then("tap OwnerBtn", "wait 3", "tap CastleBtn", "wait 3", "show")));
 	}

@@ -14,11 +14,6 @@ public class PetDetailTests {
 
 	static string Last(string o) { return o.Substring(o.LastIndexOf("> show")); }
 
-	static GameData Saved(PlayerRun run) {
-		GameData data = null;
-		run.EditSave((model, d) => data = d);
-		return data;
-	}
 
 	// The play pet at level lv, with that Status row's exp and stats and the skills of the rows up to it.
 	static void Level(CommonModel model, int lv) {
@@ -41,7 +36,7 @@ public class PetDetailTests {
 		Assert.Contains("MoveDiceSortBtn [sort_move]", sorted);
 		Assert.DoesNotContain("      7 [item_1]", sorted);
 		Assert.Contains("Name \"いどう\"", Last(o));
-		SetDiceData face = Saved(run).all_pet_data[1].set_move_dice_2Map[14];
+		SetDiceData face = run.Saved().all_pet_data[1].set_move_dice_2Map[14];
 		Assert.Equal(new[] { define.DICE_KIND_ADVENTURE_2, 1, 12 }, new[] { face.set_dice_kind, face.set_dice_no, face.set_skill_kind });
 	}
 
@@ -58,7 +53,7 @@ public class PetDetailTests {
 		Assert.Contains("dice1_skill1 [attack_normal]\n        LvObject \"3\"", o.Replace("\r", ""));
 		Assert.Contains("BattleDiceSortBtn [sort_normal]", o);
 		Assert.Contains("Name \"回復\"", Last(o));
-		PlayCharaData pet = Saved(run).all_pet_data[1];
+		PlayCharaData pet = run.Saved().all_pet_data[1];
 		Assert.Equal(1, pet.set_battle_dice_1Map[7].set_dice_no);
 		Assert.False(pet.set_battle_dice_1Map.ContainsKey(1));
 		Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, pet.set_battle_dice_2Map.Keys.OrderBy(k => k).ToArray());
@@ -79,17 +74,17 @@ public class PetDetailTests {
 		Assert.Contains("Lv \"Lv4\"", Last(o));
 		Assert.Contains("HP \"げんき:65\"", Last(o));
 		Assert.DoesNotContain("pet_icon_44", Last(o));
-		PlayCharaData pet = Saved(run).all_pet_data[1];
+		PlayCharaData pet = run.Saved().all_pet_data[1];
 		Assert.Equal(new[] { 4, 60, 65, 16 }, new[] { pet.lv, pet.Ex, pet.hp, pet.power });
 		Assert.Equal(new[] { 1, 1, 1, 2, 2, 3, 3 }, pet.all_battle_dice1_skill.Values.Take(7).ToArray());
 		Assert.Equal(define.BATTLE_DICE1_SKILL_WATER, pet.all_battle_dice1_skill[8] / 10 * 10);
-		Assert.Equal(new[] { 1 }, Saved(run).all_pet_data.Keys.ToArray());
+		Assert.Equal(new[] { 1 }, run.Saved().all_pet_data.Keys.ToArray());
 
 		run.EditSave((model, data) => { Level(model, 29); model.AddGettingPetData(define.WANNYA); model.AddGettingPetData(define.WANNYA); });
 		run.Start();
 		o = run.Play(Then("tap TabBtn/GrowthTab OnGrowthClick", "tap GrowthPetIcon/2", "tap GrowthPetIcon/3", "tap GrowthBtn", "tap GrowthPopUp(Clone)/Yesbtn", "show"));
 		Assert.Contains("最大レベルを超える成長はできません。", Last(o));
-		Assert.Equal(new object[] { 29, 3 }, new object[] { Saved(run).all_pet_data[1].lv, Saved(run).all_pet_data.Count });
+		Assert.Equal(new object[] { 29, 3 }, new object[] { run.Saved().all_pet_data[1].lv, run.Saved().all_pet_data.Count });
 	}
 
 	[Fact]
@@ -109,7 +104,7 @@ public class PetDetailTests {
 		Assert.Contains("AfterName \"ルニャン\"", o);
 		Assert.Contains("EvolutionItemName \"進化アイテムをもっていません\"", Last(o));
 		Assert.Contains("Name \"ルニャン\"\n    Lv \"Lv1\"", Last(o).Replace("\r", ""));
-		GameData saved = Saved(run);
+		GameData saved = run.Saved();
 		Assert.Equal(new[] { define.RUNYAN, 1, 0, 0 }, new[] { saved.all_pet_data[1].kind, saved.all_pet_data[1].lv, saved.all_pet_data[1].Ex, saved.has_evorution_data[3001] });
 	}
 
@@ -147,7 +142,7 @@ public class PetDetailTests {
 		Assert.Contains("ManaText \"11\"", o);
 		Assert.Contains("ペットが一匹しかいないため", Last(o));
 		Assert.Equal(11, server.state.users[0].mana);
-		GameData saved = Saved(run);
+		GameData saved = run.Saved();
 		Assert.Equal(new object[] { 2, 1, 1 }, new object[] { saved.play_pet_id, saved.all_pet_data.Count, saved.OfficerPetData[define.WANNYA] });
 	}
 

@@ -73,6 +73,28 @@ public sealed class PlayerRun : IDisposable {
 		EditSave((model, data) => { data.tutorial_clear_flg = true; edit?.Invoke(model, data); });
 	}
 
+	// The saved game, read back through the game's own GameData.
+	public GameData Saved() {
+		GameData data = null;
+		EditSave((model, d) => data = d);
+		return data;
+	}
+
+	// A signed-up player (tutorial cleared, changed by edit) on a server in this process that a test can read and seed;
+	// its master data as shipped, but for the file named file, which holds xml.
+	public GameServer SignedUpOnServer(string file = null, string xml = null, Action<CommonModel, GameData> edit = null) {
+		string dir = Path.Combine(Data, "Xml");
+		Directory.CreateDirectory(dir);
+		foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Xml"))) File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+		if (file != null) File.WriteAllText(Path.Combine(dir, file), xml);
+		GameServer server = new GameServer(Url, Path.Combine(Data, "server.json"), dir);
+		server.Start();
+		Start("--no-server");
+		Play(SignUp);
+		EditSave((model, data) => { data.tutorial_clear_flg = true; edit?.Invoke(model, data); });
+		return server;
+	}
+
 	// Plays in this process, for what only a test's own call may set (a paid purchase): wait S, tap NAME, tap NAME METHOD.
 	// The game, its scenes and its save are this run's; at the end every object of the game is destroyed, and its data returned.
 	public GameData PlayHere(params string[] commands) {

@@ -22,11 +22,6 @@ public class ResultTests : IDisposable {
 
 	static string[] Then(params string[][] commands) { return Start.Concat(commands.SelectMany(c => c)).ToArray(); }
 
-	static GameData Saved(PlayerRun run) {
-		GameData data = null;
-		run.EditSave((model, d) => data = d);
-		return data;
-	}
 
 	// The play pet walks 6 with each move die and wins each battle with one blow.
 	static void Strong(CommonModel model, GameData data) {
@@ -52,7 +47,7 @@ public class ResultTests : IDisposable {
 			Assert.Contains(text, board);
 		Assert.Contains("[scene] Mypage", o.Substring(o.IndexOf("> tap HomeBtn")));
 		Assert.Contains("Stage \"STAGE:2\"", o.Substring(o.LastIndexOf("> show")));
-		GameData saved = Saved(run);
+		GameData saved = run.Saved();
 		PlayCharaData pet = saved.all_pet_data[saved.play_pet_id];
 		Assert.Equal(new object[] { 5, 101, 70, 18, 3 }, new object[] { pet.lv, pet.Ex, pet.hp_max, pet.power, pet.all_movedice_skill.Values.Last() });
 		Assert.True(saved.clear_map_data["1_1_1"].clear_flg);
@@ -63,11 +58,7 @@ public class ResultTests : IDisposable {
 	[Fact]
 	public void FirstClearOfAManaStageGivesOneManaThroughTheServer() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
-		server.Start();
-		run.Start("--no-server");
-		run.Play(PlayerRun.SignUp);
-		run.EditSave((model, data) => { data.tutorial_clear_flg = true; Strong(model, data); data.clear_map_data["1_1_1"].clear_flg = data.clear_map_data["1_1_2"].clear_flg = true; });
+		using GameServer server = run.SignedUpOnServer(edit: (model, data) => { Strong(model, data); data.clear_map_data["1_1_1"].clear_flg = data.clear_map_data["1_1_2"].clear_flg = true; });
 		run.Start("--no-server");
 		string o = run.Play(Then(new[] { "tap AdventureSelectBtn", "wait 3", "tap StageIcon/5", "wait 1", "tap Yesbtn", "wait 10",
 			"tap MoveDicePrefab(Clone) OnCrick", "wait 15", "tap ArrowPrefab(Clone)#2", "wait 15", "tap PopUp(Clone)", "wait 10" }, Exp, new[] { "show" }));
@@ -78,11 +69,7 @@ public class ResultTests : IDisposable {
 	[Fact]
 	public void AfterAnotherUsersMapTheOwnerGetsAFriendRequestOnYesAndNoneOnNo() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
-		server.Start();
-		run.Start("--no-server");
-		run.Play(PlayerRun.SignUp);
-		run.EditSave((model, data) => { data.tutorial_clear_flg = true; Strong(model, data); });
+		using GameServer server = run.SignedUpOnServer(edit: (model, data) => { Strong(model, data); });
 		run.Start("--no-server", "--seed", "3");
 		string o = run.Play(Then(UserMap, Exp, new[] { "tap HomeBtn", "wait 2", "show", "tap Nobtn", "wait 10" }));
 		Assert.Contains("Name \"ゆうた\"", o.Substring(o.LastIndexOf("> show")));

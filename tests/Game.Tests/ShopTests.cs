@@ -15,25 +15,7 @@ public class ShopTests {
 
 	static string[] Then(params string[][] commands) { return Start.Concat(commands.SelectMany(c => c)).ToArray(); }
 
-	static GameData Saved(PlayerRun run) {
-		GameData data = null;
-		run.EditSave((model, d) => data = d);
-		return data;
-	}
 
-	// A signed-up player on an in-process server; gatya, when given, is its gacha data (the other master data as shipped).
-	static GameServer Server(PlayerRun run, string gatya = null) {
-		string xml = Path.Combine(run.Data, "Xml");
-		Directory.CreateDirectory(xml);
-		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Xml"))) File.Copy(file, Path.Combine(xml, Path.GetFileName(file)));
-		if (gatya != null) File.WriteAllText(Path.Combine(xml, "Gatya.xml"), gatya);
-		GameServer server = new GameServer(run.Url, Path.Combine(run.Data, "server.json"), xml);
-		server.Start();
-		run.Start("--no-server");
-		run.Play(PlayerRun.SignUp);
-		run.EditSave((model, data) => data.tutorial_clear_flg = true);
-		return server;
-	}
 
 	static int FoodShown(string show) { return int.Parse(Regex.Match(show, "\n    Food \"(\\d+)\"").Groups[1].Value); }
 
@@ -43,7 +25,7 @@ public class ShopTests {
 	public void PetGachaIsFreeOnceADayThenCostsItsManaAndTheDrawnPetIsSaved() {
 		using PlayerRun run = new PlayerRun();
 		// the free draw gives only ルニャン (kind 2), the paid one only ワンニャ (kind 1)
-		using GameServer server = Server(run, "<Gatya><PayGatya><PayMana>5</PayMana><Pet><No>1</No><Rate>100</Rate></Pet><Pet><No>2</No><Rate>0</Rate></Pet></PayGatya>"
+		using GameServer server = run.SignedUpOnServer("Gatya.xml", "<Gatya><PayGatya><PayMana>5</PayMana><Pet><No>1</No><Rate>100</Rate></Pet><Pet><No>2</No><Rate>0</Rate></Pet></PayGatya>"
 			+ "<FreePet><Pet><No>1</No><Rate>0</Rate></Pet><Pet><No>2</No><Rate>100</Rate></Pet></FreePet><FreeFood><Food><No>10</No><Rate>100</Rate></Food></FreeFood></Gatya>");
 		server.state.users[0].mana = 7;
 		run.Start("--no-server");
@@ -55,13 +37,13 @@ public class ShopTests {
 		Assert.Contains("DetailTxt \"ワンニャ\"", o);
 		Assert.Contains("PayErrorPopUp(Clone)", o.Substring(o.LastIndexOf("> show")));
 		Assert.Equal(new object[] { 2, Today }, new object[] { server.state.users[0].mana, server.state.users[0].pet_gacha });
-		Assert.Equal(new[] { 1, 1, 2 }, Saved(run).all_pet_data.Values.Select(p => p.kind).OrderBy(k => k).ToArray());
+		Assert.Equal(new[] { 1, 1, 2 }, run.Saved().all_pet_data.Values.Select(p => p.kind).OrderBy(k => k).ToArray());
 	}
 
 	[Fact]
 	public void FoodGachaIsFreeOnceADayAndGivesFoodOrOn99RaisesTheFoodMaximum() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = Server(run, Food(10));
+		using GameServer server = run.SignedUpOnServer("Gatya.xml", Food(10));
 		run.EditSave((model, data) => data.Food = 50);
 		run.Start("--no-server");
 		string o = run.Play(Then(Gacha, new[] { "tap GachaMenu OnFoodBtnClick", "wait 3", "show", "tap FoodGatyaAnim(Clone)", "wait 1", "show", "tap FoodBtn" }));
@@ -82,7 +64,7 @@ public class ShopTests {
 	[Fact]
 	public void CapacityRaisesTakeTheServersMaximumAndManaAndAreRefusedAtTheCapOrWithoutMana() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = Server(run);
+		using GameServer server = run.SignedUpOnServer();
 		server.state.users[0].mana = 2;
 		server.state.users[0].farm_max = define.FARM_MAX - define.FARM_INCREAE;
 		run.Start("--no-server");
@@ -103,7 +85,7 @@ public class ShopTests {
 	[Fact]
 	public void ManaShopListsTheServersProductsAndOnlyAPaidPurchaseAddsItsMana() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = Server(run);
+		using GameServer server = run.SignedUpOnServer();
 		server.state.users[0].mana = 10;
 		var product = server.state.mana_shop[1];
 		// buy the second product, then the paid gacha's popup shows the game's mana

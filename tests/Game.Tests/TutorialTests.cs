@@ -34,11 +34,6 @@ public class TutorialTests {
 
 	static IEnumerable<string> Texts(Dictionary<int, string> pages) { return pages.Values.Where(p => p != "Sprite"); }
 
-	static GameData Saved(PlayerRun run) {
-		GameData data = null;
-		run.EditSave((model, d) => data = d);
-		return data;
-	}
 
 	[Fact]
 	public void ANewPlayerIsLedThroughMypageStageSelectTheTutorialStageResultAndEvolutionThenGetsFiveManaAndTheButtons() {
@@ -88,7 +83,7 @@ public class TutorialTests {
 		Assert.Contains("Name \"ルニャン\"", shows[^2]);
 		Assert.Contains("ManaText \"5\"", shows[^2]);
 		Assert.Contains("\nMenu\n", shows[^1]);
-		Assert.True(Saved(run).tutorial_clear_flg);
+		Assert.True(run.Saved().tutorial_clear_flg);
 		run.Start();
 		o = run.Play(Start.Append("show").ToArray());
 		Assert.Contains("Analytics view Scene_PetMain", o);
@@ -113,7 +108,7 @@ public class TutorialTests {
 		Assert.Contains("BattleLayer", shows.First(s => s.Contains("バトルのサイコロもここでセットしよう")));
 		Assert.Contains("AchievementLayer", shows.First(s => s.Contains("実績をそろえて、ペットをきたえよう")));
 		Assert.DoesNotContain("TipsText", shows[^1]);
-		Assert.All(Saved(run).tips_data.Values, Assert.True);
+		Assert.All(run.Saved().tips_data.Values, Assert.True);
 		run.Start();
 		o = run.Play(Start.Concat(visits).ToArray());
 		Assert.Contains("Analytics view Scene_Shop", o);
