@@ -64,15 +64,9 @@ public static class Scenes {
 			for (int i = 0; i < buttons.Length; i++) Child(menu, buttons[i]).AddComponent<MypageMenuBtnObjectView>().menu_kind = i + 1;
 		},
 		// The farm's favourite slots and their favorite_no (FarmController.FavoritePetObject: SetFavoriteParentObjectView.Icon_1 .. Icon_8).
-		["SceneLayer/Farm"] = farm => {
-			GameObject favorite = Child(farm, "FavoritePetObject");
-			for (int i = 1; i <= 8; i++) Child(favorite, "Icon_" + i).AddComponent<SetFavoriteIconObjectView>().favorite_no = i;
-		},
+		["SceneLayer/Farm"] = farm => SetFavorites(Child(farm, "FavoritePetObject")),
 		// The animal layer's favourite slots and their favorite_no (AnimalController.FavoriteAnimalObject: FavoriteAnimalObject/Icon_1 .. Icon_8).
-		["SceneLayer/Animal"] = animal => {
-			GameObject favorite = Child(animal, "FavoriteAnimalObject");
-			for (int i = 1; i <= 8; i++) Child(favorite, "Icon_" + i).AddComponent<SetFavoriteIconObjectView>().favorite_no = i;
-		},
+		["SceneLayer/Animal"] = animal => SetFavorites(Child(animal, "FavoriteAnimalObject")),
 		// The friend layer's three tab pages, each holding its own parts; the list page is the one shown first.
 		["SceneLayer/Friend"] = friend => {
 			FriendController c = friend.AddComponent<FriendController>();
@@ -167,6 +161,11 @@ public static class Scenes {
 	static void Favorites(GameObject row, string scroll) {
 		Child(row, scroll);
 		for (int i = 1; i <= 8; i++) Child(row, "Icon_" + i).AddComponent<FavoriteIconObjectView>().favorite_no = i;
+	}
+
+	// A row of favourite slots to set (farm, animals): Icon_1 .. Icon_8 with their favorite_no.
+	static void SetFavorites(GameObject row) {
+		for (int i = 1; i <= 8; i++) Child(row, "Icon_" + i).AddComponent<SetFavoriteIconObjectView>().favorite_no = i;
 	}
 
 	// A page of a layer and the parts shown on it.
