@@ -58,10 +58,14 @@ public class ResultTests : IDisposable {
 	[Fact]
 	public void FirstClearOfAManaStageGivesOneManaThroughTheServer() {
 		using PlayerRun run = new PlayerRun();
-		using GameServer server = run.SignedUpOnServer(edit: (model, data) => { Strong(model, data); data.clear_map_data["1_1_1"].clear_flg = data.clear_map_data["1_1_2"].clear_flg = true; });
+		// the second move die finds a monster with each roll: the stage has no enemy of its own, so its battle is a found one
+		using GameServer server = run.SignedUpOnServer(edit: (model, data) => { Strong(model, data); data.clear_map_data["1_1_1"].clear_flg = data.clear_map_data["1_1_2"].clear_flg = true;
+			foreach (SetDiceData face in data.all_pet_data[data.play_pet_id].set_move_dice_2Map.Values) face.set_skill_kind = define.FIELD_SKILL_ENEMY + 9; });
 		run.Start("--no-server");
 		string o = run.Play(Then(new[] { "tap AdventureSelectBtn", "wait 3", "tap StageIcon/5", "wait 1", "tap Yesbtn", "wait 10",
-			"tap MoveDicePrefab(Clone) OnCrick", "wait 15", "tap ArrowPrefab(Clone)#2", "wait 15", "tap PopUp(Clone)", "wait 10" }, Exp, new[] { "show" }));
+			"tap MoveDicePrefab(Clone) OnCrick", "wait 15", "tap ArrowPrefab(Clone)#2", "wait 15", "tap MoveDicePrefab(Clone) OnCrick", "wait 15", "tap PopUp(Clone)", "wait 20",
+			"tap BattleDiceBtn OnCrick", "wait 6", "tap EnemyTouchCenter", "wait 25", "tap PopUp(Clone)", "wait 10" }, Exp, new[] { "show" }));
+		Assert.Contains("se_battle_win", o);
 		Assert.Contains("マナを1個ゲットしました。", o);
 		Assert.Equal(11, server.state.users[0].mana);
 	}
