@@ -60,9 +60,11 @@ public class CastleController : CommonController {
 		now_page = 0;
 
 		if(CastleModel.BTN_PET == book_kind) {
+			s_model.SetScene(define.SCENE_CASTLE_PET);
 			GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_CASTLE_PET));
 			CastleNavi.GetComponent<CastleNaviObjectView>().SetPetText();
 		}else {
+			s_model.SetScene(define.SCENE_CASTLE_ENEMY);
 			GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_CASTLE_ENEMY));
 			CastleNavi.GetComponent<CastleNaviObjectView>().SetEnemyText();
 		}

@@ -18,6 +18,7 @@ public class CreditController : CommonController {
 
 	public void Init() {
 		EasyAnalytics.Instance.sendView("Scene_Credit");
+		s_model.SetScene(define.SCENE_CREDIT);
 		StartCoroutine (AdjustCreateCreditTitle ());
 		BackBtn.GetComponent<CreditDetailbackBtnObjectView> ().pushed_btn = DetailBackController;
 	}

@@ -68,6 +68,7 @@ public static class define {
 	public const int SCENE_FRIEND_LIST = 24;
 	public const int SCENE_FRIEND_SEACH = 25;
 	public const int SCENE_FRIEND_REQUEST = 26;
+	public const int SCENE_CREDIT = 27;
 	// pet kinds (Xml/CharaStatus/Pet_<kind>)
 	public const int WANNYA = 1;
 	public const int RUNYAN = 2;

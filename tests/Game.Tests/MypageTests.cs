@@ -153,13 +153,16 @@ public class MypageTests {
 		});
 		run.Start();
 		string o = run.Play(Then("tap OwnerBtn", "wait 3", "tap CastleBtn", "wait 3", "show", "tap CompleteAnim(Clone) Onclick", "show", "tap CompleteAnim(Clone) Onclick",
-			"tap BookIndexBtn OnEnemyClick", "show"));
+			"tap BookIndexBtn OnEnemyClick", "show", "tap OwnerBtn", "wait 3", "show"));
 		Assert.Contains("おめでとう！図鑑がそろったよ", o);
 		Assert.Contains("NewsText \"お城に仕えるペットたち\"", o);
 		Assert.Contains("CompleteSprite(Clone)", o);
-		string enemies = o.Substring(o.LastIndexOf("> show"));
+		string enemies = o.Substring(o.IndexOf("> tap BookIndexBtn")), home = o.Substring(o.LastIndexOf("> show"));
 		Assert.Contains("NewsText \"戦ったモンスターの図鑑\"", enemies);
 		Assert.DoesNotContain("CompleteAnim(Clone)", enemies);
+		// the owner home's foot button leaves the castle, opened from that home
+		Assert.Contains("OwnerMain", home);
+		Assert.DoesNotContain("BookIcon", home);
 		Assert.True(run.Saved().complete_flg);
 		run.Start();
 		Assert.DoesNotContain("おめでとう", run.Play(Then("tap OwnerBtn", "wait 3", "tap CastleBtn", "wait 3", "show")));
@@ -170,9 +173,12 @@ public class MypageTests {
 		using PlayerRun run = new PlayerRun();
 		run.SignedUp();
 		run.Start();
-		string o = run.Play(Then("tap MenuBtn", "tap Menu/Credit", "wait 3", "show", "tap CreditTitle(Clone)#2", "wait 1", "show", "tap BackBtn"));
+		string o = run.Play(Then("tap MenuBtn", "tap Menu/Credit", "wait 3", "show", "tap CreditTitle(Clone)#2", "wait 1", "show", "tap BackBtn", "tap HomeBtn", "wait 3", "show"));
 		Assert.Contains("Title \"企画\"", o);
 		Assert.Contains("Content \"ワンニャ開発チーム プログラム班\"", o);
 		Assert.Contains("se_cancel", o.Substring(o.LastIndexOf("> tap BackBtn")));
+		// the pet home's foot button leaves the credits, opened from that home
+		Assert.Contains("PetMain", o.Substring(o.LastIndexOf("> show")));
+		Assert.DoesNotContain("CreditParent", o.Substring(o.LastIndexOf("> show")));
 	}
 }
