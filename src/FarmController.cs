@@ -152,6 +152,10 @@ public class FarmController : CommonController {
 
 	// ペットの詳細ポップアップ表示
 	private void DisplayDetailController( int u_id ){
+		// 空のお気に入り枠( u_id 0 )は何も開かない
+		if( -1 == s_model.GetPetKindByUniqueID( u_id ) ){
+			return;
+		}
 		s_soundManager.playSE( define.SE_BTN, 0 );
 		GameObject popup = GetComponent<FarmObjectFactory>().CreateDetailPopUpObject();
 		popup.transform.parent = transform;

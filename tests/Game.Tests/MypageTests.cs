@@ -130,10 +130,12 @@ public class MypageTests {
 		using PlayerRun run = new PlayerRun();
 		run.SignedUp((model, data) => { model.AddGettingPetData(2); model.AddGettingPetData(1); data.favorite_pet[2] = data.favorite_pet[3] = 0; });
 		run.Start();
-		string o = run.Play(Then("tap AllBtn", "wait 3", "show", "tap SortBtn", "show", "hold PetIcon/2 1", "show",
+		string o = run.Play(Then("tap AllBtn", "wait 3", "hold FavoritePetObject/Icon_4 1", "show", "tap SortBtn", "show", "hold PetIcon/2 1", "show",
 			"tap DetailPopUp(Clone) OnReleaseClick", "tap Yesbtn", "show", "hold PetIcon/3 1", "tap DetailPopUp(Clone) OnReleaseClick", "tap Nobtn",
 			"tap Icon_2", "tap PetIcon/3", "hold FavoritePetObject/Icon_1 1", "show"));
 		Assert.Contains("HasPet \"3\"", o);
+		// a long press on an empty favourite slot opens nothing
+		Assert.DoesNotContain("DetailPopUp", o.Substring(0, o.IndexOf("> tap SortBtn")));
 		Assert.Contains("SortText [kind]", o);
 		Assert.Contains("Name \"ルニャン\"", o);
 		Assert.Contains("Text \"ルニャンを逃がしました\"", o);
