@@ -1219,7 +1219,7 @@ public class AdventureController : CommonController{
     private void StartMoveingChara()
     {
         //デバッグでステップ量を増やして移動した場合、一気にタイルが増えるので画面に表示するタイルを増やす
-        if(s_model.GetNextTileNo() == -1 && !s_model.HasTileData(s_model.GetNextTileNo()))
+        if(s_model.GetNextTileNo() != -1 && !s_model.HasTileData(s_model.GetNextTileNo()))
         {
             int now_colum_number = s_model.GetTileColumnNumber(s_model.GetNowTileNo());
             int next_colum_number = s_model.GetTileColumnNumber(s_model.GetNextTileNo());

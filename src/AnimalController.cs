@@ -98,7 +98,7 @@ public class AnimalController : CommonController {
 			}
 			i++;
 		}
-		GameObject.Find( define.ANIMAL_PET_ICON_OBJECTNAME ).GetComponent<IconParentObjectView>().SetScrollContentSize( 60 + 115*(i/4)  );
+		GameObject.Find( define.ANIMAL_PET_ICON_OBJECTNAME ).GetComponent<IconParentObjectView>().SetScrollContentSize( 60 + 115*((i+3)/4)  );
 	}
 	
 	private void ChangeAnimalController( int u_id ){

@@ -11,6 +11,7 @@ public class AnimalIconObjectView : MonoBehaviour {
 	int u_ID;
 	float lastTap = 0;
 	bool tapFlg = false;
+	bool longTapFlg = false;
 	float longTapDuration = define.LONG_TAP_TIME;
 
 	void Update(){
@@ -18,6 +19,7 @@ public class AnimalIconObjectView : MonoBehaviour {
 			if (Time.realtimeSinceStartup - lastTap > longTapDuration){
 				long_pushed_btn(u_ID);
 				tapFlg = false;
+				longTapFlg = true;
 			}
 		}
 	}
@@ -32,10 +34,12 @@ public class AnimalIconObjectView : MonoBehaviour {
 
 	void OnDown(){
 		tapFlg = true;
+		longTapFlg = false;
 		lastTap = Time.realtimeSinceStartup;
 	}
 	
 	void OnClick(){
+		if (longTapFlg) return;
 		pushed_btn(u_ID);
 	}
 	

@@ -55,7 +55,7 @@ public class BookArrowObjectView : MonoBehaviour {
 		
 		if( 0 == now_page ) {
 			PrevArrow.SetActive( false );
-			NextArrow.SetActive( true );
+			NextArrow.SetActive( max_page != now_page );
 		}
 		else if( max_page == now_page ) {
 			NextArrow.SetActive( false );

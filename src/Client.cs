@@ -92,5 +92,5 @@ public class Client
 	public void CreateGooglePurchaseData(string user_id, string sku, string order_id, string signature, string original_json, Receiver cb) { Post("CreateGooglePurchaseData", cb, "user_id", user_id, "sku", sku, "order_id", order_id, "signature", signature, "original_json", original_json); }
 	public void CreateAppPurchaseData(string user_id, string product_id, string receipt, Receiver cb) { Post("CreateAppPurchaseData", cb, "user_id", user_id, "product_id", product_id, "receipt", receipt); }
 	// バナー画像はサーバに無いので空のテクスチャを渡す
-	public void GetBannerTexture(string banner_no, TextureReceiver cb) { cb(new Texture()); }
+	public void GetBannerTexture(string banner_no, TextureReceiver cb) { cb(new Texture2D(1, 1)); }
 }

@@ -33,7 +33,7 @@ public class DiceDetailResultObjectView : DiceResultObjectViewParent {
 
     private float timer = 0f;
     private bool timer_end_flg = false;
-    private float gard_time = 1f;
+    private float gard_time = 2f;
 
     #endregion
 

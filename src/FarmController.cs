@@ -121,7 +121,7 @@ public class FarmController : CommonController {
 			}
 			i++;
 		}
-		PetIcon.GetComponent<IconParentObjectView>().SetScrollContentSize( 60 + 115*(i/4) );
+		PetIcon.GetComponent<IconParentObjectView>().SetScrollContentSize( 60 + 115*((i+3)/4) );
 	}
 
 	// 並び替え

@@ -198,6 +198,7 @@ public class FriendController : CommonController {
 			// エラー表示
 			GameObject error = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateServerErrorPopUp();
 			error.transform.localPosition = new Vector3(0f, 0f, -7f);
+			SetClickWork (SearchBtn, true);
 		}
 	}
 	
@@ -250,7 +251,6 @@ public class FriendController : CommonController {
 
 		if ((string)response["status"] == "OK") {
 			string friend_id = (string)response["recv_user_id"];
-			s_model.SetFriendRequestList(int.Parse(friend_id));
 			Debug.Log("friend_id!!" + friend_id);
 			
 			if("-1" == friend_id){
@@ -269,6 +269,7 @@ public class FriendController : CommonController {
 				popup.transform.parent = this.transform;
 				popup.transform.localPosition = new Vector3 (0f, 0f,-10f);
 			}else{
+				s_model.SetFriendRequestList(int.Parse(friend_id));
 				GameObject popup = this.GetComponent<FriendObjectFactory>().CreateOKPopUpObject();
 				popup.transform.GetComponent<OKPopUpObjectView>().SetText("フレンド申請が完了しました");
 				popup.transform.parent = this.transform;
@@ -505,7 +506,6 @@ public class FriendController : CommonController {
 	
 	void FriendReleaseController(int u_id, string name){
 
-		s_model.RemoveFriendList(u_id);	
 
 		GameObject popup = this.GetComponent<FriendObjectFactory>().CreateFriendReleasePopUpObject();
 
@@ -534,6 +534,7 @@ public class FriendController : CommonController {
 			GameObject loading = GameObject.Find (define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory> ().CreateLoadingPopUp ();
 			loading.transform.localPosition = new Vector3 (0f, 0f, -7f);
 			loading.name = "Loading";
+			s_model.RemoveFriendList(u_id);	
 	
 			Client.GetInstance().DeleteFriendList(s_model.GetUserId().ToString(), u_id.ToString(),DeleteFriendListSuccess);
 			

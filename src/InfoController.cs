@@ -94,6 +94,7 @@ public class InfoController : CommonController {
         }
         else{
             Debug.Log("NGNGNGNGN!!!");
+            Destroy(GameObject.Find("Loading"));
         }
 
     }
@@ -107,6 +108,7 @@ public class InfoController : CommonController {
 
         if((string)response["status"] == "NG"){
             Debug.Log("NGNGNGNGN!!!");
+            s_model.SetMana(s_model.GetMana() - s_model.GetInfoData(get_info_id).present_cnt);
         }
         else{
             InfoData l_info = s_model.GetInfoData(get_info_id);

@@ -122,7 +122,7 @@ public class LoadingController : CommonController
 		        }
 			}
 			
-			if(!error_popup){
+			if(!error_popup && State.End != state){
 				this.server_error_time -= Time.deltaTime;
 				if(0.0f > this.server_error_time){
 					this.error_popup = true;

@@ -188,6 +188,7 @@ public class MypageCommonController : CommonController {
     {
         if(!s_model.GetTutorialClearFlg())
         {
+            pause = false;
             return;
         }
         TimeSpan time_span = DateTime.Parse(s_model.GetNowTimeSever()) - DateTime.Parse(s_model.GetRecorveryTime());
@@ -253,9 +254,8 @@ public class MypageCommonController : CommonController {
 
                 s_model.SetInfoData(System.Int32.Parse(str_id), title, text, release_date, present_text, System.Int32.Parse(present_type), System.Int32.Parse(present_cnt));
 
-                SetInfoCountController();
-
             }
+            SetInfoCountController();
         }
         else{
             Debug.Log("NGNGNGNGN!!!");

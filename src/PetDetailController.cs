@@ -547,7 +547,7 @@ public class PetDetailController:CommonController{
 			obj.transform.name = key.ToString();
 			w++;
 		}
-		GameObject.Find(define.PETDETAIL_GROWTH_PET_ICON_OBJECTNAME).GetComponent<IconParentObjectView>().SetScrollContentSize(60+115*(w/4-1));
+		GameObject.Find(define.PETDETAIL_GROWTH_PET_ICON_OBJECTNAME).GetComponent<IconParentObjectView>().SetScrollContentSize(60+115*((w+3)/4-1));
 	}
 	
 	/// <summary>
@@ -703,7 +703,7 @@ public class PetDetailController:CommonController{
 			obj.transform.name = key.ToString();
 			w++;
 		}
-		GameObject.Find(define.PETDETAIL_EVOLUTION_ICON_OBJECTNAME).GetComponent<IconParentObjectView>().SetScrollContentSize(60+115*(w/4));
+		GameObject.Find(define.PETDETAIL_EVOLUTION_ICON_OBJECTNAME).GetComponent<IconParentObjectView>().SetScrollContentSize(60+115*((w+3)/4));
 		EvolutionItemBtn.GetComponent<EvolutionUseBtnObjectView>().click_btn = ClickEvolutionBtnController;
 		if(0!=MAP.Count){
 			KeyValuePair<int,int> KeyPair = MAP.First();
@@ -817,7 +817,7 @@ public class PetDetailController:CommonController{
 	}
 
 	void EvolutionEndController(){
-		GrowLayer.SetActive(true);
+		GrowthBtn.SetActive(true);
 		SetPlayPetIcon(PetIcon);
 		GameObject.Find(define.MYPAGE_COMMON_OBJECT_NAME).GetComponent<MypageCommonController>().Head.SetActive(true);
 		GameObject.Find(define.MYPAGE_COMMON_OBJECT_NAME).GetComponent<MypageCommonController>().Foot.SetActive(true);

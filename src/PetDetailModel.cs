@@ -1209,7 +1209,7 @@ public class PetDetailModel : CommonModel {
         }
 
         foreach (KeyValuePair<int, int> data in gamedata.favorite_pet) {
-            if (data.Value == gamedata.play_pet_id) {
+            if (data.Key == remove_no) {
                 gamedata.favorite_pet[data.Key] = f_remove_no;
                 break;
             }

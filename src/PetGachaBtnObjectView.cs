@@ -7,7 +7,7 @@ public class PetGachaBtnObjectView : MonoBehaviour
 	void Start ()
 	{
 		float btn_y = this.transform.position.y;
-		iTween.MoveBy(this.gameObject,iTween.Hash("y", btn_y + 10 ,"speed",20,"loopType", "pingPong" ,"easeType","linear"));
+		iTween.MoveBy(this.gameObject,iTween.Hash("y", 10 ,"speed",20,"loopType", "pingPong" ,"easeType","linear"));
 	}
 
 }

@@ -11,12 +11,14 @@ public class PetIconObjectView : MonoBehaviour {
 	private int u_ID;
 	private float lastTap;		// æœ€å¾Œã«ã‚¯ãƒªãƒƒã‚¯ã—ãŸæ™‚é–“ã‚’è¨˜éŒ²ã™ã‚‹
 	private bool tapFlg;		// ãƒ­ãƒ³ã‚°ã‚¿ãƒƒãƒ—ç›£è¦–å¯¾è±¡ã‹ã©ã†ã‹
+	private bool longTapFlg;
 	private float longTapDuration = define.LONG_TAP_TIME;
 
 	void Update() {
 		if ( tapFlg && (Time.realtimeSinceStartup - lastTap) > longTapDuration ) {
 			long_pushed_btn( u_ID );
 			tapFlg = false;
+			longTapFlg = true;
 		}
 	}
 
@@ -39,6 +41,7 @@ public class PetIconObjectView : MonoBehaviour {
 	// ãƒœã‚¿ãƒ³ã‚’æŠ¼ã—ãŸæ™‚(ãƒã‚¦ã‚¹ãŒã‹ã‹ã£ãŸæ™‚)
 	void OnDown(){
 		tapFlg = true;
+		longTapFlg = false;
 		lastTap = Time.realtimeSinceStartup;
 	}
 
@@ -48,6 +51,7 @@ public class PetIconObjectView : MonoBehaviour {
 
 	// ãƒœã‚¿ãƒ³ã‚’ã‚¯ãƒªãƒƒã‚¯ã—ãŸæ™‚
 	void OnClick() {
+		if ( longTapFlg ) return;
 		pushed_btn( u_ID );
 	}
 	

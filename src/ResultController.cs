@@ -625,6 +625,7 @@ public class ResultController: CommonController
 		if((string)response["status"] == "NG")
 		{
 			Debug.Log("NGNGNGNGN!!!");//error
+			s_model.SetMana(s_model.GetMana() - 1);
 			GameObject p			     = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateServerErrorPopUp();
 			p.transform.localPosition    = new Vector3(0, 0, -7);
 		}

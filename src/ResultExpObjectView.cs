@@ -112,6 +112,7 @@ public class ResultExpObjectView : MonoBehaviour
 
 					// 経験値アニメーションの終了処理
 					AnimationStart (GET_EXP_END);
+					return;
 				}
 
 				// Lvが上がったらLvUpエフェクト

@@ -194,7 +194,7 @@ public class ResultModel : CommonModel {
 		int need_exp1 = now_exp - before_need_exp;
 		
 		if(!gamedata.play_pet_data.pet_lv_data.ContainsKey(GetPLayPetLv(now_exp) + 1)) {
-			next_need_exp = -1;
+			return 1.0f;
 		}else {
 			next_need_exp = gamedata.play_pet_data.pet_lv_data[GetPLayPetLv(now_exp) + 1].Ex;
 		}
@@ -209,6 +209,7 @@ public class ResultModel : CommonModel {
 	}
 
 	public void SetPLayPetLv(int exp) {
+		gamedata.all_pet_data[gamedata.play_pet_id].lv = define.MAX_PET_LV;
 		foreach(int lv in gamedata.play_pet_data.pet_lv_data.Keys) {
 			if(gamedata.play_pet_data.pet_lv_data[lv].Ex > exp) {
 				gamedata.all_pet_data[gamedata.play_pet_id].lv = lv-1;

@@ -437,7 +437,7 @@ public class SelectAdventureController : CommonController {
 			s_soundManager.playSE(define.SE_START,0);
 			
 			//adventureシーンへ移動
-			ao = Application.LoadLevelAsync("Loading");
+			if(null == ao) ao = Application.LoadLevelAsync("Loading");
 			ao.allowSceneActivation = false;
 
 			if(s_model.GetStageCategoly() == 2)

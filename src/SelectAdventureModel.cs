@@ -263,7 +263,7 @@ public class SelectAdventureModel : CommonModel {
 				return string.Empty;
 			}
 		}else {
-			return event_map[map_no].Title;
+			return gamedata.map_data[map_no].Title;
 		}
 	}
 

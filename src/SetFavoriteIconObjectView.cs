@@ -19,6 +19,7 @@ public class SetFavoriteIconObjectView : MonoBehaviour {
     private float longTapDuration = define.LONG_TAP_TIME;
     private float lastTap;
     private bool tapFlg;
+    private bool longTapFlg;
     private int u_id;
 
     private void Update(){
@@ -26,6 +27,7 @@ public class SetFavoriteIconObjectView : MonoBehaviour {
         if( tapFlg && Time.realtimeSinceStartup - lastTap > longTapDuration ){
               long_pushed_btn(u_id);
               tapFlg = false;
+              longTapFlg = true;
         } 
 
     }
@@ -77,6 +79,7 @@ public class SetFavoriteIconObjectView : MonoBehaviour {
     private void OnDown()
     {
         tapFlg = true;
+        longTapFlg = false;
         lastTap = Time.realtimeSinceStartup;
     }
 
@@ -89,6 +92,7 @@ public class SetFavoriteIconObjectView : MonoBehaviour {
         // 自身を押して離した時の選択ボタンのトリガーや選択時間表示時のトリガは
     private void OnClick()
     {
+        if(longTapFlg) return;
         pushed_btn(favorite_no);
     }
 }

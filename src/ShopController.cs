@@ -643,6 +643,7 @@ public class ShopController : CommonController {
             //サーバへの通信結果が失敗した場合
         }else{
             Debug.Log("NGNGNGNGN!!!");
+            Destroy(GameObject.Find("Loading"));
             GameObject obj = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateServerErrorPopUp();
             obj.transform.localPosition = new Vector3(0, 0, -7);
             Destroy(this.gameObject);
@@ -751,6 +752,7 @@ public class ShopController : CommonController {
             //サーバへの通信結果が失敗した場合
         }else{
             Debug.Log("NGNGNGNGN!!!");
+            Destroy(GameObject.Find("Loading"));
             GameObject obj = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateServerErrorPopUp();
             obj.transform.localPosition = new Vector3(0, 0, -7);
             Destroy(this.gameObject);
@@ -858,6 +860,7 @@ public class ShopController : CommonController {
             //サーバへの通信結果が失敗した場合
         }else{
             Debug.Log("NGNGNGNGN!!!");
+            Destroy(GameObject.Find("Loading"));
             GameObject obj = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateServerErrorPopUp();
             obj.transform.localPosition = new Vector3(0, 0, -7);
             Destroy(this.gameObject);

@@ -27,6 +27,7 @@ public class SkillIconObjectView : MonoBehaviour
 
  	private	float lastTap;
  	private bool tapFlg = false;
+ 	private bool longTapFlg = false;
 	private float longTapDuration = define.LONG_TAP_TIME;
 
 	void Update () 
@@ -35,6 +36,7 @@ public class SkillIconObjectView : MonoBehaviour
 	   {
 	  		long_pushed_btn(dice_kind,u_ID);
 			tapFlg = false;
+			longTapFlg = true;
 	   }
 	}
 
@@ -183,6 +185,7 @@ public class SkillIconObjectView : MonoBehaviour
 	void OnDown()
 	{
 		tapFlg = true;
+		longTapFlg = false;
 		lastTap = Time.realtimeSinceStartup;
 	}
 	
@@ -195,6 +198,7 @@ public class SkillIconObjectView : MonoBehaviour
 	void OnClick()
 	{
 		//決定したスキルの番号をだす
+		if(longTapFlg) return;
 		func(dice_kind,u_ID);//再配置orデフォ
 	}
 }

@@ -128,11 +128,11 @@ public class SoundManager : MonoBehaviour {
 			return false;
 		}
 
-		if (bgmAudioSource.isPlaying) {
-			bgmAudioSource.Stop();
-		}
 		if(!audioClips.ContainsKey(name)){
 			return false;
+		}
+		if (bgmAudioSource.isPlaying) {
+			bgmAudioSource.Stop();
 		}
 		AudioClipInfo info = audioClips[name];
 		if (info.clip == null) {
@@ -153,7 +153,7 @@ public class SoundManager : MonoBehaviour {
 			return false;
 		}
 		bgmAudioSource.Stop ();
-		bgmAudioSource.clip.name = string.Empty;
+		bgmAudioSource.clip = null;
 		return true;
 	}
 

@@ -26,9 +26,11 @@ public class TileObjectView : MonoBehaviour
 			if( tile_no == 910 )
 			{
 				renderer.material 		= dog_tile;
+				return;
 			}else if( tile_no == 1110 )
 			{
 				renderer.material 		= cat_tile;
+				return;
 			}
 		}
 		

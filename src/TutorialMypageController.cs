@@ -556,11 +556,11 @@ public class TutorialMypageController : CommonController
             Destroy(o_text);
             text_no = 0;
             s_soundManager.playSE(define.SE_CANCEL, 0f);
-        } else if ("Sprite" == s_model.GetTutorialSelectAdventureText(text_no)) {
+        } else if ("Sprite" == s_model.GetTutorialAdventure6Text(text_no)) {
             Debug.Log("No:" + text_no);
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Adventure_6").renderer.enabled = true;
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Adventure_6").GetComponent<TutorialArrowObjectView>().StartAnim();
-            NextSelectAdventureTextController();
+            NextAdventure6TextController();
         } else {
             o_text.GetComponent<TutorialTextObjectView>().SetText(s_model.GetTutorialAdventure6Text(text_no));
         }
@@ -584,10 +584,10 @@ public class TutorialMypageController : CommonController
             Destroy(o_text);
             text_no = 0;
             s_soundManager.playSE(define.SE_CANCEL, 0f);
-        } else if ("Sprite" == s_model.GetTutorialMypageText(text_no)) {
+        } else if ("Sprite" == s_model.GetTutorialAdventure8Text(text_no)) {
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Adventure_8").renderer.enabled = true;
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Adventure_8").GetComponent<TutorialArrowObjectView>().StartAnim();
-            NextMypageTextController();
+            NextAdventure8TextController();
         } else {
             o_text.GetComponent<TutorialTextObjectView>().SetText(s_model.GetTutorialAdventure8Text(text_no));
         }
@@ -703,10 +703,10 @@ public class TutorialMypageController : CommonController
             Destroy(o_text);
             text_no = 0;
             s_soundManager.playSE(define.SE_CANCEL, 0f);
-        } else if ("Sprite" == s_model.GetTutorialMypageText(text_no)) {
+        } else if ("Sprite" == s_model.GetTutorialEvolution1Text(text_no)) {
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_1").renderer.enabled = true;
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_1").GetComponent<TutorialArrowObjectView>().StartAnim();
-            NextMypageTextController();
+            NextEvolution1TextController();
         } else {
             o_text.GetComponent<TutorialTextObjectView>().SetText(s_model.GetTutorialEvolution1Text(text_no));
         }
@@ -718,10 +718,10 @@ public class TutorialMypageController : CommonController
             Destroy(o_text);
             text_no = 0;
             s_soundManager.playSE(define.SE_CANCEL, 0f);
-        } else if ("Sprite" == s_model.GetTutorialMypageText(text_no)) {
+        } else if ("Sprite" == s_model.GetTutorialEvolution2Text(text_no)) {
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_2").renderer.enabled = true;
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_2").GetComponent<TutorialArrowObjectView>().StartAnim();
-            NextMypageTextController();
+            NextEvolution2TextController();
         } else {
             o_text.GetComponent<TutorialTextObjectView>().SetText(s_model.GetTutorialEvolution2Text(text_no));
         }
@@ -733,10 +733,10 @@ public class TutorialMypageController : CommonController
             Destroy(o_text);
             text_no = 0;
             s_soundManager.playSE(define.SE_CANCEL, 0f);
-        } else if ("Sprite" == s_model.GetTutorialMypageText(text_no)) {
+        } else if ("Sprite" == s_model.GetTutorialEvolution3Text(text_no)) {
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_3").renderer.enabled = true;
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_3").GetComponent<TutorialArrowObjectView>().StartAnim();
-            NextMypageTextController();
+            NextEvolution3TextController();
         } else {
             o_text.GetComponent<TutorialTextObjectView>().SetText(s_model.GetTutorialEvolution3Text(text_no));
         }
@@ -760,10 +760,10 @@ public class TutorialMypageController : CommonController
             Destroy(o_text);
             text_no = 0;
             s_soundManager.playSE(define.SE_CANCEL, 0f);
-        } else if ("Sprite" == s_model.GetTutorialMypageText(text_no)) {
+        } else if ("Sprite" == s_model.GetTutorialEvolution5Text(text_no)) {
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_5").renderer.enabled = true;
             GameObject.Find(define.TUTORIAL_OBJECT_NAME + "/Tutorial_Evolution_5").GetComponent<TutorialArrowObjectView>().StartAnim();
-            NextMypageTextController();
+            NextEvolution5TextController();
         } else {
             o_text.GetComponent<TutorialTextObjectView>().SetText(s_model.GetTutorialEvolution5Text(text_no));
         }
@@ -790,18 +790,18 @@ public class TutorialMypageController : CommonController
             Destroy(this.gameObject);
             s_model.SetTipsData(s_model.GetScene());
             s_soundManager.playSE(define.SE_CANCEL, 0f);
-        } else if ("Battle" == s_model.GetTutorialMypageText(text_no)) {
+        } else if ("Battle" == s_model.GetTipsText(text_no)) {
             tips_battle();
-            NextMypageTextController();
-        } else if ("Growth" == s_model.GetTutorialMypageText(text_no)) {
+            NextTipsController();
+        } else if ("Growth" == s_model.GetTipsText(text_no)) {
             tips_growth();
-            NextMypageTextController();
-        } else if ("Evolution" == s_model.GetTutorialMypageText(text_no)) {
+            NextTipsController();
+        } else if ("Evolution" == s_model.GetTipsText(text_no)) {
             tips_evolution();
-            NextMypageTextController();
-        } else if ("Achievement" == s_model.GetTutorialMypageText(text_no)) {
+            NextTipsController();
+        } else if ("Achievement" == s_model.GetTipsText(text_no)) {
             tips_achievement();
-            NextMypageTextController();
+            NextTipsController();
         } else {
             o_text.GetComponent<TutorialTextObjectView>().SetText(s_model.GetTipsText(text_no));
         }

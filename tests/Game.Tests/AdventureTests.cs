@@ -42,6 +42,22 @@ public class AdventureTests {
 	}
 
 	[Fact]
+	public void AStageTheServerRefusedCanBeConfirmedAgain() {
+		using PlayerRun run = new PlayerRun();
+		using GameServer server = run.SignedUpOnServer();
+		GameServer.User user = server.state.users.Single();
+		run.Start("--no-server");
+		run.Send(Then("show"));
+		run.WaitFor("StageIcon");
+		server.state.users.Clear();
+		run.Send("tap StageIcon/1", "wait 1", "tap Yesbtn", "wait 3", "show");
+		run.WaitFor("ErrorPopUp(Clone)");
+		server.state.users.Add(user);
+		string o = run.Play(Stage1);
+		Assert.Contains("[scene] Adventure", o);
+	}
+
+	[Fact]
 	public void StageSelectMarksTheNewestStageListsEventFriendAndUserMapsAndWithTooLittleFoodRecoversItForAMana() {
 		using PlayerRun run = new PlayerRun();
 		using GameServer server = run.SignedUpOnServer(edit: (model, data) => { data.clear_map_data["1_1_1"].clear_flg = true; data.Food = 3; });

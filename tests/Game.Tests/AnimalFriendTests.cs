@@ -67,6 +67,33 @@ public class AnimalFriendTests {
 	}
 
 	[Fact]
+	public void AnAnimalHeldLongShowsItsDetailAndItsReleaseTakesNoSlot() {
+		using PlayerRun run = new PlayerRun();
+		run.SignedUp((model, data) => data.all_animal_data[2] = define.ITEM_KIND_ANIMAL + 2);
+		run.Start();
+		// as a touch screen sends a long press: down, the hold, up and the click of the release
+		string o = run.Play(Then("tap OwnerBtn", "wait 3", "tap AllBtn", "wait 3", "tap AnimalIcon/2 OnDown", "wait 1", "tap AnimalIcon/2 OnUp", "tap AnimalIcon/2 OnClick", "show"));
+		Assert.Contains("Name \"フクロウ\"", o);
+		Assert.Equal(new[] { 1, 0 }, new[] { run.Saved().favorite_animal[1], run.Saved().favorite_animal[2] });
+	}
+
+	[Fact]
+	public void AFriendSearchTheServerDidNotAnswerCanBeMadeAgain() {
+		using PlayerRun run = new PlayerRun();
+		GameServer server = run.SignedUpOnServer();
+		run.Start("--no-server");
+		run.Send(Friend("tap TabLayer OnFriendSeachClick", "type TextBtn 9001", "show"));
+		run.WaitFor("TextBtn \"9001\"");
+		server.Dispose();
+		run.Send("tap SearchBtn", "wait 2", "show");
+		run.WaitFor("ErrorPopUp(Clone)");
+		using GameServer again = new GameServer(run.Url, Path.Combine(run.Data, "server.json"));
+		again.Start();
+		string o = run.Play("tap SearchBtn", "wait 2", "show");
+		Assert.Contains("UserName \"ゆうた\"", o.Substring(o.LastIndexOf("> show")));
+	}
+
+	[Fact]
 	public void FriendsSearchAnIdSendARequestTheOtherAcceptsListsAndRemovesIt() {
 		using TwoPlayers p = new TwoPlayers();
 		string o = p.Play(p.B, Friend("tap TabLayer OnFriendSeachClick", "type TextBtn abc", "tap SearchBtn", "wait 2", "type TextBtn 99", "tap SearchBtn", "wait 2", "show",
@@ -78,8 +105,14 @@ public class AnimalFriendTests {
 		Assert.Contains("UserName \"たろう\"", o);
 		Assert.Contains("Text \"フレンド申請が完了しました\"", o);
 		o = p.Play(p.A, Friend("tap TabLayer OnFriedRequestListClick", "wait 2", "tap FriendRequestList(Clone) OnOKClick", "wait 2", "show", "tap OKPopUp(Clone)",
-			"tap TabLayer OnFriendListClick", "wait 2", "show", "tap Friend OnEditBtnClick", "tap FriendList(Clone)", "tap Yesbtn", "wait 2", "show"));
+			"tap TabLayer OnFriendListClick", "wait 2", "show", "tap Friend OnEditBtnClick", "tap FriendList(Clone)", "tap Nobtn",
+			"tap TabLayer OnFriendSeachClick", "type TextBtn " + p.UserB.id, "tap SearchBtn", "wait 2", "show",
+			"tap TabLayer OnFriendListClick", "wait 2", "tap Friend OnEditBtnClick", "tap FriendList(Clone)", "tap Yesbtn", "wait 2", "show"));
 		Assert.Contains("Text \"フレンド登録完了！\"", o);
+		// a release answered no keeps the friend: the search finds one already a friend
+		string kept = o.Substring(o.IndexOf("> tap Nobtn"));
+		Assert.Contains("FriendText", kept.Substring(0, kept.IndexOf("> tap TabLayer OnFriendListClick")));
+		Assert.DoesNotContain("FriendReqBtn", kept.Substring(0, kept.IndexOf("> tap TabLayer OnFriendListClick")));
 		Assert.Contains("UserName \"はなこ\"", o);
 		Assert.Contains("FriendCount \"1人\"", o);
 		string removed = o.Substring(o.LastIndexOf("> show"));

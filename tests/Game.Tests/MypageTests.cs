@@ -90,6 +90,19 @@ public class MypageTests {
 	}
 
 	[Fact]
+	public void InfoAPresentTheServerRefusesTakesTheLoadingPopUpAway() {
+		using PlayerRun run = new PlayerRun();
+		using GameServer server = run.SignedUpOnServer();
+		run.Start("--no-server");
+		run.Send(Then("tap MenuBtn", "tap Menu/News", "wait 3", "tap InfoTitle(Clone)#1", "wait 1", "show"));
+		run.WaitFor("PresentGetBtn");
+		server.state.info.Clear();
+		string o = run.Play("tap PresentGetBtn OnPresentClick", "wait 2", "show");
+		Assert.DoesNotContain("Loading", o.Substring(o.LastIndexOf("> show")));
+		Assert.Equal(10, server.state.users[0].mana);
+	}
+
+	[Fact]
 	public void SettingTurnsBgmAndSeOffAndTheSaveKeepsIt() {
 		using PlayerRun run = new PlayerRun();
 		run.SignedUp();
@@ -159,6 +172,8 @@ public class MypageTests {
 		Assert.Contains("おめでとう！図鑑がそろったよ", o);
 		Assert.Contains("NewsText \"お城に仕えるペットたち\"", o);
 		Assert.Contains("CompleteSprite(Clone)", o);
+		// a book of one page has no arrow on
+		Assert.DoesNotContain("NextArrow", o.Substring(0, o.IndexOf("> tap CompleteAnim")));
 		string enemies = o.Substring(o.IndexOf("> tap BookIndexBtn")), home = o.Substring(o.LastIndexOf("> show"));
 		Assert.Contains("NewsText \"戦ったモンスターの図鑑\"", enemies);
 		Assert.DoesNotContain("CompleteAnim(Clone)", enemies);

@@ -100,10 +100,14 @@ public class PetDetailTests {
 		run.EditSave((model, data) => Level(model, 30));
 		run.Start();
 		o = run.Play(Then("tap TabBtn/GrowthTab OnGrowthClick", "tap EvolutionTab OnEvolutionClick", "wait 1", "tap EvolutionItemBtn", "show",
-			"tap EvolutionPopUp(Clone)/Yesbtn", "wait 8", "show", "tap Evolution_Anim(Clone) Onclick", "wait 1", "show"));
+			"tap EvolutionPopUp(Clone)/Yesbtn", "wait 8", "show", "tap Evolution_Anim(Clone) Onclick", "wait 1", "show", "tap GrowthTab OnGrowClick", "show"));
 		Assert.Contains("AfterName \"ルニャン\"", o);
-		Assert.Contains("EvolutionItemName \"進化アイテムをもっていません\"", Last(o));
-		Assert.Contains("Name \"ルニャン\"\n    Lv \"Lv1\"", Last(o).Replace("\r", ""));
+		string evolved = o.Substring(o.IndexOf("> tap Evolution_Anim"));
+		Assert.Contains("EvolutionItemName \"進化アイテムをもっていません\"", evolved);
+		Assert.Contains("Name \"ルニャン\"\n    Lv \"Lv1\"", evolved.Replace("\r", ""));
+		// the evolution page stays alone, and the grow page has its button again
+		Assert.DoesNotContain("GrowLayer", evolved.Substring(0, evolved.IndexOf("> tap GrowthTab")));
+		Assert.Contains("GrowthBtn", Last(o));
 		GameData saved = run.Saved();
 		Assert.Equal(new[] { define.RUNYAN, 1, 0, 0 }, new[] { saved.all_pet_data[1].kind, saved.all_pet_data[1].lv, saved.all_pet_data[1].Ex, saved.has_evorution_data[3001] });
 	}

@@ -132,6 +132,9 @@ public class ResultTests : IDisposable {
 		Assert.Equal(new[] { 4, 5, 70, 18, 9 }, new[] { model.GetLvUpCount(), pet.lv, pet.hp_max, pet.power, pet.defence });
 		Assert.Equal(new[] { define.FIELD_SKILL_MOVE + 3 }, pet.all_movedice_skill.Values);
 		Assert.Equal(new[] { 3 }, pet.all_battle_dice1_skill.Values);
+		// exp past the last row's is the cap
+		model.SetPLayPetLv(9999);
+		Assert.Equal(define.MAX_PET_LV, model.GetPlayPetLv());
 	}
 
 	[Fact]

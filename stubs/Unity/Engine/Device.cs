@@ -4,7 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class AudioClip : Object { }
-	public class Texture : Object { }
+	public class Texture : Object { protected Texture() { } }
+	public class Texture2D : Texture { public Texture2D(int width, int height) { } }
 	public class Material : Object { public Texture mainTexture; }
 
 	public class AudioSource : Behaviour {
