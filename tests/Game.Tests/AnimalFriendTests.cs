@@ -111,8 +111,9 @@ public class AnimalFriendTests {
 		Assert.Contains("Text \"フレンド登録完了！\"", o);
 		// a release answered no keeps the friend: the search finds one already a friend
 		string kept = o.Substring(o.IndexOf("> tap Nobtn"));
-		Assert.Contains("FriendText", kept.Substring(0, kept.IndexOf("> tap TabLayer OnFriendListClick")));
-		Assert.DoesNotContain("FriendReqBtn", kept.Substring(0, kept.IndexOf("> tap TabLayer OnFriendListClick")));
+		kept = kept.Substring(0, kept.IndexOf("> tap TabLayer OnFriendListClick"));
+		Assert.Contains("FriendText", kept);
+		Assert.DoesNotContain("FriendReqBtn", kept);
 		Assert.Contains("UserName \"はなこ\"", o);
 		Assert.Contains("FriendCount \"1人\"", o);
 		string removed = o.Substring(o.LastIndexOf("> show"));
