@@ -683,28 +683,28 @@ public class CommonModel : MonoBehaviour {
 	
 	public void SetPlayPetSkillLvUp(int now_exp){
 		
-		Dictionary<int, DiceSkillData> achievmentdata = GetLearnSkill( GetPLayPetLv( now_exp ), GetPLayPetLv( GetPlayPetNowExp() ));	
+		Dictionary<int, DiceSkillData> learn_skill_data = GetLearnSkill( GetPLayPetLv( now_exp ), GetPLayPetLv( GetPlayPetNowExp() ));	
 
-		foreach(int key in achievmentdata.Keys){
+		foreach(int key in learn_skill_data.Keys){
 
-			if ( define.DICE_KIND_ADVENTURE_1 == achievmentdata[key].skill_kind ){
+			if ( define.DICE_KIND_ADVENTURE_1 == learn_skill_data[key].skill_kind ){
 			
 				gamedata.all_pet_data[gamedata.play_pet_id].all_movedice_skill.Add(
 					gamedata.all_pet_data[gamedata.play_pet_id].all_movedice_skill.Count + 1, 	//key
-					achievmentdata[key].skill_no );		//value;
+					learn_skill_data[key].skill_no );		//value;
 			
 				
-			}else if ( define.DICE_KIND_BATTLE_1 == achievmentdata[key].skill_kind ){
+			}else if ( define.DICE_KIND_BATTLE_1 == learn_skill_data[key].skill_kind ){
 			
 				gamedata.all_pet_data[gamedata.play_pet_id].all_battle_dice1_skill.Add(
 					gamedata.all_pet_data[gamedata.play_pet_id].all_battle_dice1_skill.Count + 1, 	//key
-					achievmentdata[key].skill_no );		//value;
+					learn_skill_data[key].skill_no );		//value;
 				
-			}else if ( define.DICE_KIND_BATTLE_2 == achievmentdata[key].skill_kind ){
+			}else if ( define.DICE_KIND_BATTLE_2 == learn_skill_data[key].skill_kind ){
 			
 				gamedata.all_pet_data[gamedata.play_pet_id].all_battle_dice2_skill.Add(
 					gamedata.all_pet_data[gamedata.play_pet_id].all_battle_dice2_skill.Count + 1, 	//key
-					achievmentdata[key].skill_no );		//value;
+					learn_skill_data[key].skill_no );		//value;
 			
 			}
 		}
@@ -1514,7 +1514,7 @@ public class CommonModel : MonoBehaviour {
 		return bundleVersion;
 	}
 
-	public void CheckKINGUBIBIRIug() {
+	public void CheckKINGUBIBIRIBug() {
 		int u_id = GetPlayPetUniqueID();
 		gamedata.all_pet_data[u_id].kind = define.KINGUBIBIRI;
 	}

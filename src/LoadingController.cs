@@ -126,9 +126,9 @@ public class LoadingController : CommonController
 				this.server_error_time -= Time.deltaTime;
 				if(0.0f > this.server_error_time){
 					this.error_popup = true;
-					GameObject pretPopUp = Instantiate(Resources.Load("Common/Prefab/ServerErrorPopUp"), Vector3.zero, Quaternion.identity) as GameObject;
-			    	pretPopUp.transform.localPosition = new Vector3( 0, 0, -3 );
-					pretPopUp.GetComponent<ServerErrorObjectView>().click_btn = RetryController;
+					GameObject serverErrorPopUp = Instantiate(Resources.Load("Common/Prefab/ServerErrorPopUp"), Vector3.zero, Quaternion.identity) as GameObject;
+			    	serverErrorPopUp.transform.localPosition = new Vector3( 0, 0, -3 );
+					serverErrorPopUp.GetComponent<ServerErrorObjectView>().click_btn = RetryController;
 				}
 			}
 		}

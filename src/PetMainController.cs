@@ -121,9 +121,9 @@ public class PetMainController : CommonController {
 						PetObject = null;
 				}
 				int petKind = s_model.GetPetKindByUniqueID (s_model.GetPlayPetUniqueID ());
-				if (petKind == 23) {
+				if (petKind == define.ERAGO) {
 						petKind = define.KINGUBIBIRI;
-						s_model.CheckKINGUBIBIRIug ();
+						s_model.CheckKINGUBIBIRIBug ();
 				}
 
 				PetObject = GameObject.Find (define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory> ().GetCharaObject (petKind);
