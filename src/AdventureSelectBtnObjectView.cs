@@ -21,6 +21,6 @@ public class AdventureSelectBtnObjectView : MonoBehaviour
 	//ボタンを押した
 	void OnClick() 
 	{
-		click_btn(3);//select_scene
+		click_btn(PetMainModel.BTN_SELECT_ADVENTURE);//select_scene
 	}
 }

@@ -24,11 +24,11 @@ public class AllBtnObjectView : MonoBehaviour {
 		
 		if(define.SCENE_PET_MAIN == c_model.GetScene())
 		{
-			click_btn(2);//select_scene
+			click_btn(PetMainModel.BTN_FARM);//select_scene
 		}
 		else if(define.SCENE_OWNER_MAIN == c_model.GetScene())
 		{
-			click_btn(1);//select_scene	
+			click_btn(OwnerMainModel.BTN_ANIMAL);//select_scene	
 		}
 	}
 }

@@ -16,7 +16,7 @@ public class BookIndexBtnObjectView : MonoBehaviour {
 	public void OnPetClick( ) {
 		SetPostionInit();
 		PetBtn.transform.localPosition = new Vector3( PetBtn.transform.localPosition.x, PetBtn.transform.localPosition.y, -1.1f);
-		click_btn( 1 );
+		click_btn( CastleModel.BTN_PET );
 	}
 	
 	//
@@ -25,7 +25,7 @@ public class BookIndexBtnObjectView : MonoBehaviour {
 	public void OnEnemyClick() {
 		SetPostionInit();
 		EnemyBtn.transform.localPosition = new Vector3( EnemyBtn.transform.localPosition.x, EnemyBtn.transform.localPosition.y, -1.1f);
-		click_btn( 2 );
+		click_btn( CastleModel.BTN_ENEMY );
 	}
 
 	//

@@ -18,7 +18,7 @@ public class CastleBtnObjectView : MonoBehaviour {
 
 	void OnClick()
 	{
-		click_btn(2);		// ガチャ / OwnerMainViewに送る　
+		click_btn(OwnerMainModel.BTN_CASTLE);		// ガチャ / OwnerMainViewに送る　
 	}
 	
 

@@ -31,7 +31,7 @@ public class CreditController : CommonController {
 
 	// タイトル一覧作成
 	void CreateCreditTitle(){
-		var fillData = s_model.GetHelpTitleData ();
+		var fillData = s_model.GetCreditTitleData ();
 		int bandCnt = 0;
 
 		foreach (string title in fillData.Keys) {

@@ -7,7 +7,7 @@ public class CreditModel : CommonModel {
 	{
 	}
 
-	public Dictionary<string,string> GetHelpTitleData()
+	public Dictionary<string,string> GetCreditTitleData()
 	{
 		return ReadXml.ReadCreditData ();
 	}

@@ -26,7 +26,7 @@ public class DetailPopUpObjectView : MonoBehaviour
 		Discription.GetComponent<tk2dTextMesh>().Commit();
 
 		// 数
-		if(kind == 1)
+		if(kind == CastleModel.BTN_PET)
 		{
 			Value.GetComponent<tk2dTextMesh>().text = "仕官数:" + value.ToString();
 		}

@@ -144,7 +144,7 @@ public class FarmModel : CommonModel {
 	public void SetSortKind()
 	{
 		sort_kind ++;
-		if (3 < sort_kind)
+		if (SORT_LV < sort_kind)
 		{
 			sort_kind = SORT_OBTAINING;
 		}

@@ -17,7 +17,7 @@ public class FriendBtnObjectView : MonoBehaviour
 
 	void OnClick()
 	{
-		click_btn(3);		// 浮相札 / OwnerMainViewに送る　
+		click_btn(OwnerMainModel.BTN_FRIEND);		// 浮相札 / OwnerMainViewに送る　
 	}
 	
 

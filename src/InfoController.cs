@@ -77,9 +77,9 @@ public class InfoController : CommonController {
         s_soundManager.playSE(define.SE_BTN);
 
         get_info_id = info_id;
-        GameObject _effect = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
-        _effect.transform.localPosition = new Vector3(0, 0, -7);
-        _effect.name = "Loading";
+        GameObject loading = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
+        loading.transform.localPosition = new Vector3(0, 0, -7);
+        loading.name = "Loading";
         
         Client.GetInstance().UpdatePresentGetInfo(s_model.GetUserId().ToString(), info_id.ToString(), new Client.Receiver(UpdatePresentGetInfoSuccess));
     }

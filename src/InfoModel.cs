@@ -18,17 +18,17 @@ public class InfoModel : CommonModel {
 			all_info.Add(key,this.gamedata.info_data[key].regist_data);
 		}
 
-		List<KeyValuePair<int, string>> sorted_pet = new List<KeyValuePair<int, string>>(all_info);
-		sorted_pet.Sort(StringKeyValuePair);
+		List<KeyValuePair<int, string>> sorted_info = new List<KeyValuePair<int, string>>(all_info);
+		sorted_info.Sort(StringKeyValuePair);
 		
-		List<int> all_pet_list = new List<int>();
+		List<int> all_info_list = new List<int>();
 		// 降順でデータを登録
-		foreach (KeyValuePair<int, string> pair in sorted_pet)
+		foreach (KeyValuePair<int, string> pair in sorted_info)
 		{
-			all_pet_list.Add(pair.Key);
+			all_info_list.Add(pair.Key);
 		}
 		
-		return all_pet_list;
+		return all_info_list;
 	}
 	
 	private int StringKeyValuePair(

@@ -96,11 +96,11 @@ public class MypageCommonController : CommonController {
         s_soundManager.playSE(define.SE_FOOT, 0.25f);
         if(define.SCENE_PET_MAIN == s_model.GetScene())
         {
-            select_btn = 10;
+            select_btn = MypageCommonModel.PET;
             
         }else if(define.SCENE_OWNER_MAIN == s_model.GetScene())
         {
-            select_btn = 11;
+            select_btn = MypageCommonModel.OWNER;
             
         }
 
@@ -109,22 +109,22 @@ public class MypageCommonController : CommonController {
 
     public override void CreateScneneController()
     {
-        if(1 == select_btn){
+        if(MypageCommonModel.MENU_NEWS == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayInfo();
-        }else if(2 == select_btn){
+        }else if(MypageCommonModel.MENU_FARM == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayFarm();
-        }else if(3 == select_btn){
+        }else if(MypageCommonModel.MENU_ANIMAL == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayAnimal();
-        }else if(4 == select_btn){
+        }else if(MypageCommonModel.MENU_SHOP == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayShop();
-        }else if(5 == select_btn){
+        }else if(MypageCommonModel.MENU_LINK == select_btn){
             GameObject new_link = Instantiate(Resources.Load("SceneLayer/Link"), Vector3.zero, Quaternion.identity) as GameObject;
             new_link.transform.parent = GameObject.Find("Menu").transform;
             new_link.name = "Link";
             new_link.transform.localPosition = new Vector3(0, 0, -1);
 
             new_link.GetComponent<LinkObjectView>().click_btn = new LinkObjectView.funcDelegate (DisplayMenuBtn);      
-        }else if(6 == select_btn){
+        }else if(MypageCommonModel.MENU_USER == select_btn){
             GameObject new_user = Instantiate(Resources.Load("SceneLayer/User"), Vector3.zero, Quaternion.identity) as GameObject;
             new_user.transform.parent = GameObject.Find("Menu").transform;
             new_user.name = "User";
@@ -132,9 +132,9 @@ public class MypageCommonController : CommonController {
 
             new_user.GetComponent<UserObjectView>().click_btn = new UserObjectView.funcDelegate (DisplayMenuBtn);
             new_user.GetComponent<UserObjectView>().SetUserInfo();
-        }else if(7 == select_btn){
+        }else if(MypageCommonModel.MENU_HELP == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayHelp();
-        }else if(8 == select_btn){
+        }else if(MypageCommonModel.MENU_SETTING == select_btn){
             GameObject new_setting = Instantiate(Resources.Load("SceneLayer/Setting"), Vector3.zero, Quaternion.identity) as GameObject;
             new_setting.transform.parent = GameObject.Find("Menu").transform;
             new_setting.name = "Setting";
@@ -143,11 +143,11 @@ public class MypageCommonController : CommonController {
             new_setting.GetComponent<SettingObjectView>().click_btn = new SettingObjectView.funcDelegate (DisplayMenuBtn);
             new_setting.GetComponent<SettingObjectView>().click_sound_btn = new SettingObjectView.funcDelegate2 (SoundController);
             new_setting.GetComponent<SettingObjectView>().SetSoundInfo();
-        }else if(9 == select_btn){
+        }else if(MypageCommonModel.MENU_CREDIT == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayCredit();
-        }else if(10 == select_btn){
+        }else if(MypageCommonModel.PET == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayPetMain();
-        }else if(11 == select_btn){
+        }else if(MypageCommonModel.OWNER == select_btn){
             GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayOwnerMain();
         }
     }
@@ -215,7 +215,7 @@ public class MypageCommonController : CommonController {
         Debug.Log("kind:" + kind + "flg"+flg);
         s_model.SetSound(kind, flg);
 
-        if(kind == 1)
+        if(kind == CommonModel.SOUND_BGM)
         {
             if(false == flg)
             {

@@ -149,10 +149,10 @@ public class OwnerMainController : CommonController {
 		SelectedIconObjct=
 			GameObject.Find(define.OWNER_MAIN_OBJECT_NAME).GetComponent<OwnerMainObjectFactory>().CreatePlayAnimalFrameObject();
 
-		GameObject tmp_object = GameObject.Find(define.OWNERMAIN_FAVORITE_OBJECTNAME+favorite_position.ToString());
+		GameObject selected_icon_slot = GameObject.Find(define.OWNERMAIN_FAVORITE_OBJECTNAME+favorite_position.ToString());
 		
-		if (null!=tmp_object) {
-			SelectedIconObjct.transform.parent = tmp_object.transform;
+		if (null!=selected_icon_slot) {
+			SelectedIconObjct.transform.parent = selected_icon_slot.transform;
 			SelectedIconObjct.transform.localPosition = new Vector3(0,0,-2);
 		}
 	}
@@ -175,11 +175,11 @@ public class OwnerMainController : CommonController {
 		s_model.SaveAllData();
 		
 		//選ばれたボタンによってモードを変更
-		if(select_btn==1){
+		if(select_btn==OwnerMainModel.BTN_ANIMAL){
 			GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayAnimal();
-		}else if(select_btn == 2){
+		}else if(select_btn == OwnerMainModel.BTN_CASTLE){
 			GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayCastle();
-		}else if(select_btn == 3){
+		}else if(select_btn == OwnerMainModel.BTN_FRIEND){
 			GameObject.Find(define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController>().DisplayFriend();
 		}
 

@@ -18,7 +18,7 @@ public class PetDetaiBtnObjectView : MonoBehaviour
 	private void OnClick()
 	{
 		// ペット詳細画面
-		click_btn (1);
+		click_btn (PetMainModel.BTN_DETAIL);
 	}
 
 	#endregion

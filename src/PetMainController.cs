@@ -61,10 +61,10 @@ public class PetMainController : CommonController {
 						return;
 				}
 
-				if (false == s_model.GetTutorialClearFlg () && 1 == s_model.GetTutorialNo ()) {
+				if (false == s_model.GetTutorialClearFlg () && TutorialMypageModel.TUTORIAL_FIRST == s_model.GetTutorialNo ()) {
 						EasyAnalytics.Instance.sendView ("Tutorial_RegisterUserAfter");
 						SetTutorialController ();
-				} else if (false == s_model.GetTutorialClearFlg () && 2 == s_model.GetTutorialNo ()) {
+				} else if (false == s_model.GetTutorialClearFlg () && TutorialMypageModel.TUTORIAL_ADVENTURE_END == s_model.GetTutorialNo ()) {
 						EasyAnalytics.Instance.sendView ("Tutorial_AdventureEnd");
 						s_model.SetTutrialDiceSkill ();
 						TutorialAdventureEndController ();
@@ -171,8 +171,8 @@ public class PetMainController : CommonController {
 		
 		//コンテンツシーンへのアニメーション設定
 		void ChangeSceneAnimation(int btn){
-				if (false == s_model.GetTutorialClearFlg () && 2 == s_model.GetTutorialNo ()) {
-						if (1 != btn) {
+				if (false == s_model.GetTutorialClearFlg () && TutorialMypageModel.TUTORIAL_ADVENTURE_END == s_model.GetTutorialNo ()) {
+						if (PetMainModel.BTN_DETAIL != btn) {
 								return;
 						}
 				}
@@ -184,16 +184,16 @@ public class PetMainController : CommonController {
 		override public void CreateScneneController(){
 				s_model.SaveAllData ();
 				//念のためだけど初めの矢印は消しとく
-				if (false == s_model.GetTutorialClearFlg () && 1 == s_model.GetTutorialNo ()) {
+				if (false == s_model.GetTutorialClearFlg () && TutorialMypageModel.TUTORIAL_FIRST == s_model.GetTutorialNo ()) {
 						if (null != GameObject.Find (define.TUTORIAL_OBJECT_NAME + "/Tutorial_Myapge_3"))
 								Destroy (GameObject.Find (define.TUTORIAL_OBJECT_NAME + "/Tutorial_Myapge_3").gameObject);
 				}
 				//押したボタンのシーン生成 
-				if (select_btn == 1) {
+				if (select_btn == PetMainModel.BTN_DETAIL) {
 						GameObject.Find (define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController> ().DisplayPetDetail ();
-				} else if (select_btn == 2) {
+				} else if (select_btn == PetMainModel.BTN_FARM) {
 						GameObject.Find (define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController> ().DisplayFarm ();
-				} else if (select_btn == 3) {
+				} else if (select_btn == PetMainModel.BTN_SELECT_ADVENTURE) {
 						GameObject.Find (define.MYPAGE_MAIN_OBJECT_NAME).GetComponent<MypageMainController> ().DisplaySelectAdventure ();
 				}
 

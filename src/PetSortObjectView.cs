@@ -34,13 +34,13 @@ public class PetSortObjectView : MonoBehaviour {
     public void SetSortBtnIcon(FarmModel s_model){
 
         int sort_kind = s_model.GetSortKind();
-        if(sort_kind == 1){
+        if(sort_kind == FarmModel.SORT_OBTAINING){
             SortText.GetComponent<tk2dSprite>().SetSprite("obtaining");
 
-        }else if(sort_kind == 2){
+        }else if(sort_kind == FarmModel.SORT_KIND){
             SortText.GetComponent<tk2dSprite>().SetSprite("kind");
 
-        }else if(sort_kind == 3){
+        }else if(sort_kind == FarmModel.SORT_LV){
             SortText.GetComponent<tk2dSprite>().SetSprite("level");
 
         }

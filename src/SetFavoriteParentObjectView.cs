@@ -47,9 +47,9 @@ public class SetFavoriteParentObjectView : MonoBehaviour {
 
         foreach (GameObject icon in icon_list) {
 
-            (icon as GameObject).GetComponent<SetFavoriteIconObjectView> ().pushed_btn = new SetFavoriteIconObjectView.funcDelegate (Pushed_Favoritebtn);
-            (icon as GameObject).GetComponent<SetFavoriteIconObjectView> ().SetFavoritePetIcon (s_model);
-            (icon as GameObject).GetComponent<SetFavoriteIconObjectView>().long_pushed_btn = new SetFavoriteIconObjectView.funcDelegate(DisplayDetailController);
+            icon.GetComponent<SetFavoriteIconObjectView> ().pushed_btn = new SetFavoriteIconObjectView.funcDelegate (Pushed_Favoritebtn);
+            icon.GetComponent<SetFavoriteIconObjectView> ().SetFavoritePetIcon (s_model);
+            icon.GetComponent<SetFavoriteIconObjectView>().long_pushed_btn = new SetFavoriteIconObjectView.funcDelegate(DisplayDetailController);
                 
         }
     }
@@ -61,9 +61,9 @@ public class SetFavoriteParentObjectView : MonoBehaviour {
 
         foreach (GameObject icon in icon_list) {
 
-            (icon as GameObject).GetComponent<SetFavoriteIconObjectView> ().pushed_btn = new SetFavoriteIconObjectView.funcDelegate (Pushed_Favoritebtn);
-            (icon as GameObject).GetComponent<SetFavoriteIconObjectView> ().SetFavoriteAnimalIcon (s_model);
-            (icon as GameObject).GetComponent<SetFavoriteIconObjectView>().long_pushed_btn = new SetFavoriteIconObjectView.funcDelegate(DisplayDetailController);
+            icon.GetComponent<SetFavoriteIconObjectView> ().pushed_btn = new SetFavoriteIconObjectView.funcDelegate (Pushed_Favoritebtn);
+            icon.GetComponent<SetFavoriteIconObjectView> ().SetFavoriteAnimalIcon (s_model);
+            icon.GetComponent<SetFavoriteIconObjectView>().long_pushed_btn = new SetFavoriteIconObjectView.funcDelegate(DisplayDetailController);
                 
         }
 

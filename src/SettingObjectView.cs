@@ -39,25 +39,25 @@ public class SettingObjectView : MonoBehaviour {
 	// BGMã®ã‚ªãƒ³ã®ã‚¿ãƒƒãƒ—
 	void OnBGMOnClick(){
 		BGMSwitch.GetComponent<tk2dSprite>().SetSprite( "button_on" );
-		click_sound_btn( 1, true );
+		click_sound_btn( CommonModel.SOUND_BGM, true );
 	}
 
 	// BGMã®ã‚ªãƒ•ã®ã‚¿ãƒƒãƒ—
 	void OnBGMOffClick(){
 		BGMSwitch.GetComponent<tk2dSprite>().SetSprite( "button_off" );
-		click_sound_btn( 1, false );
+		click_sound_btn( CommonModel.SOUND_BGM, false );
 	}
 
 	// SEã®ã‚ªãƒ³ã®ã‚¿ãƒƒãƒ—
 	void OnSEOnClick(){
 		SESwitch.GetComponent<tk2dSprite>().SetSprite( "button_on" );
-		click_sound_btn( 2, true );
+		click_sound_btn( CommonModel.SOUND_SE, true );
 	}
 
 	// SEã®ã‚ªãƒ•ã®ã‚¿ãƒƒãƒ—
 	void OnSEOffClick(){
 		SESwitch.GetComponent<tk2dSprite>().SetSprite( "button_off" );
-		click_sound_btn( 2, false );
+		click_sound_btn( CommonModel.SOUND_SE, false );
 	}
 
 	// æˆ»ã‚‹ãƒœã‚¿ãƒ³ã®ã‚¯ãƒªãƒƒã‚¯

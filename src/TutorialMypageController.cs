@@ -45,7 +45,7 @@ public class TutorialMypageController : CommonController
     public funcDelegate tips_achievement;
 
     public int tutorial_no;
-    private int scene = 1;
+    private int scene = TutorialMypageModel.SCENE_SIGN_UP;
 
     private void Awake () {
         s_model = GetComponent<TutorialMypageModel>();
@@ -64,7 +64,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextMypageTextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetMypageText;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetMypageText;
 
         text_no = 0;
         tutorial_no = 0;
@@ -81,7 +81,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextSelectAdventureTextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetSelectAdventureText;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetSelectAdventureText;
 
         text_no = 0;
         tutorial_no = 1;
@@ -96,7 +96,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure1TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure1Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure1Text;
 
         text_no = 0;
         tutorial_no = 2;
@@ -111,7 +111,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure2TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure2Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure2Text;
 
         text_no = 0;
         tutorial_no = 3;
@@ -126,7 +126,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure3TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure3Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure3Text;
 
         text_no = 0;
         tutorial_no = 4;
@@ -141,7 +141,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure4TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure4Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure4Text;
 
         text_no = 0;
         tutorial_no = 5;
@@ -156,7 +156,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure5TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure5Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure5Text;
 
         text_no = 0;
         tutorial_no = 6;
@@ -171,7 +171,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure6TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure6Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure6Text;
 
         text_no = 0;
         tutorial_no = 7;
@@ -186,7 +186,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure7TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure7Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure7Text;
 
         text_no = 0;
         tutorial_no = 8;
@@ -201,7 +201,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure8TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure8Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure8Text;
 
         text_no = 0;
         tutorial_no = 9;
@@ -216,7 +216,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure9TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure9Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure9Text;
 
         text_no = 0;
         tutorial_no = 10;
@@ -231,7 +231,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure10TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure10Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure10Text;
 
         text_no = 0;
         tutorial_no = 11;
@@ -246,7 +246,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure11TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure11Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure11Text;
 
         text_no = 0;
         tutorial_no = 12;
@@ -261,7 +261,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure12TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure12Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure12Text;
 
         text_no = 0;
         tutorial_no = 13;
@@ -276,7 +276,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure13TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure13Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure13Text;
 
         text_no = 0;
         tutorial_no = 14;
@@ -291,7 +291,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure14TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure14Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure14Text;
 
         text_no = 0;
         tutorial_no = 15;
@@ -306,7 +306,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure15TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure15Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure15Text;
 
         text_no = 0;
         tutorial_no = 16;
@@ -321,7 +321,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure16TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure16Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure16Text;
 
         text_no = 0;
         tutorial_no = 17;
@@ -336,7 +336,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextAdventure17TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetAdventure17Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetAdventure17Text;
 
         text_no = 0;
         tutorial_no = 18;
@@ -351,7 +351,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextEvolution1TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetEvolution1Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetEvolution1Text;
 
         text_no = 0;
         tutorial_no = 19;
@@ -366,7 +366,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextEvolution2TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetEvolution2Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetEvolution2Text;
 
         text_no = 0;
         tutorial_no = 20;
@@ -381,7 +381,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextEvolution3TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetEvolution3Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetEvolution3Text;
 
         text_no = 0;
         tutorial_no = 21;
@@ -396,7 +396,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextEvolution4TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetEvolution4Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetEvolution4Text;
 
         text_no = 0;
         tutorial_no = 22;
@@ -411,7 +411,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextEvolution5TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetEvolution5Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetEvolution5Text;
 
         text_no = 0;
         tutorial_no = 23;
@@ -426,7 +426,7 @@ public class TutorialMypageController : CommonController
         o_text.transform.parent = transform;
         o_text.transform.localPosition = new Vector3(0f, 0f, -5);
         o_text.GetComponent<TutorialTextObjectView>().touch_display = NextEvolution6TextController;
-        ((TutorialBackBtnObjectView)o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>()).click_btn = SetEvolution6Text;
+        o_text.GetComponent<TutorialTextObjectView>().BackBtn.GetComponent<TutorialBackBtnObjectView>().click_btn = SetEvolution6Text;
 
         text_no = 0;
         tutorial_no = 24;
@@ -454,7 +454,7 @@ public class TutorialMypageController : CommonController
 	
 	private void SetSignUpText (int text_no) {
         if(null == s_model.GetTutorialFirstText(text_no)) {
-            scene = 1;
+            scene = TutorialMypageModel.SCENE_SIGN_UP;
             SceneChangeAnim();
         }else {
             SignUpBefore.GetComponent<SignUpBeforeObjectView>().SetText(s_model.GetTutorialFirstText(text_no));
@@ -930,14 +930,14 @@ public class TutorialMypageController : CommonController
     }
 
     public override void CreateScneneController () {
-        if(scene == 1) {
+        if(scene == TutorialMypageModel.SCENE_SIGN_UP) {
             Destroy(SignUpBefore);
             SignUp.SetActive(true);
             SceneChangeAnimFadeIn();
             SignUp.GetComponent<SignUpObjectView>().click_btn = ConfirmationController;
             SignUp.GetComponent<SignUpObjectView>().click_sex = SexController;
             SignUp.GetComponent<SignUpObjectView>().click_eye = EyeController;
-        }else if(scene == 2) {
+        }else if(scene == TutorialMypageModel.SCENE_MYPAGE) {
             Destroy(this.gameObject);
             GameObject.Find("Mypage").gameObject.GetComponent<MypageMainController>().TutorialMypage();
             SceneChangeAnimFadeIn();
@@ -951,13 +951,13 @@ public class TutorialMypageController : CommonController
 
         if(7 < t_name.Length) {
             GameObject gObj = GetComponent<TutorialObjectFactory>().CreateErrorPopUpObject();
-            ((OKPopUpObjectView)gObj.transform.GetComponent<OKPopUpObjectView>()).SetText("なまえは7文字以内で入力下さい。");
+            gObj.transform.GetComponent<OKPopUpObjectView>().SetText("なまえは7文字以内で入力下さい。");
             gObj.transform.parent = transform;
             gObj.transform.localPosition = new Vector3(0f, 0f, -10);
 
         } else if(string.Empty == t_name) {
             GameObject gObj = GetComponent<TutorialObjectFactory>().CreateErrorPopUpObject();
-            ((OKPopUpObjectView)gObj.transform.GetComponent<OKPopUpObjectView>()).SetText("なまえを入力して下さい。");
+            gObj.transform.GetComponent<OKPopUpObjectView>().SetText("なまえを入力して下さい。");
             gObj.transform.parent = transform;
             gObj.transform.localPosition = new Vector3(0f, 0f, -10);
 
@@ -1010,7 +1010,7 @@ public class TutorialMypageController : CommonController
     private void SignUpAfterController() {
         Confirmation.SetActive(false);
         SignUpAfter.SetActive(true);
-        scene = 2;
+        scene = TutorialMypageModel.SCENE_MYPAGE;
         SignUpAfter.GetComponent<SignUpAfterObjectView>().SetUserName(name);
         SignUpAfter.GetComponent<SignUpAfterObjectView>().touch_display = SignUpAfterNextTextController;
         SignUpAfter.GetComponent<SignUpAfterObjectView>().end_anim = SceneChangeAnim;
