@@ -452,11 +452,11 @@ public class AdventureController : CommonController{
             0f
         );
 
-        int max_col = s_model.GetMaxFarGoallTileNo();
-        int bottom_colequence = s_model.GetTileColumnNumber(max_col) - 1;
+        int far_goal_tile_no = s_model.GetMaxFarGoallTileNo();
+        int bottom_column = s_model.GetTileColumnNumber(far_goal_tile_no) - 1;
         Vector3 bottom = s_model.GetMiniMapDetailPosiotion
             (
-                bottom_colequence + define.TILE_BASE
+                bottom_column + define.TILE_BASE
             );
         float height = icon_secret.transform.position.y - bottom.y;
         Vector2 dimentions_vec;
@@ -1746,14 +1746,14 @@ public class AdventureController : CommonController{
 
                 foreach(int key in enemy_list.Keys)
                 {
-                    int enemy_no = s_model.SetAndGetEnemyMoveTileNo(enemy_list[key]);
+                    int enemy_tile_no = s_model.SetAndGetEnemyMoveTileNo(enemy_list[key]);
 
-                    if( !s_model.HasTileData(enemy_no) )
+                    if( !s_model.HasTileData(enemy_tile_no) )
                     {
                         //描写対象外だったら最後の位置は歴史上の位置として取っておくためデータは消さない
                         s_model.DestroyEnemyData(key);
                     }
-                    else if(enemy_no == enemy_list[key])
+                    else if(enemy_tile_no == enemy_list[key])
                     {
                         continue;
                     }
@@ -1763,17 +1763,17 @@ public class AdventureController : CommonController{
                         //一回も描写したことがないなら作る
                         if(!s_model.HasEnemyData(key))
                         {
-                            CreateEnemyObjectController(enemy_no);
+                            CreateEnemyObjectController(enemy_tile_no);
                         }
                             //一度EnemyObjectを消したけど歴史上の位置が描写対象になったとき
                         else if(null == s_model.GetEnemyObject(key))
                         {
-                            CreateEnemyObjectController(enemy_no);
+                            CreateEnemyObjectController(enemy_tile_no);
                         }
                         else
                         {
                             //位置を移動する
-                            s_model.GetEnemyObject(key).GetComponent<EnemyObjectView>().MoveEnemy(enemy_no);
+                            s_model.GetEnemyObject(key).GetComponent<EnemyObjectView>().MoveEnemy(enemy_tile_no);
                         }
                     }
                 }
@@ -2441,29 +2441,29 @@ public class AdventureController : CommonController{
 
 	private void PlayBGM()
 	{
-		string map_no = "1";
-		if(1 == s_model.GetMapKind())
+		string place_kind = "1";
+		if(SelectAdventureModel.CATEGORY_NORMAL == s_model.GetMapKind())
 		{
-			map_no = s_model.GetFieldString( s_model.GetNowMapNo() );
+			place_kind = s_model.GetFieldString( s_model.GetNowMapNo() );
 		}
 		else
 		{
-			map_no = s_model.GetMapPlaceKind().ToString();
+			place_kind = s_model.GetMapPlaceKind().ToString();
 		}
 
-		if(define.MAP_NODOKA == map_no)
+		if(define.MAP_NODOKA == place_kind)
 		{
 			s_soundManager.playBGM(define.BGM_NODOKA);
 		}
-		else if(define.MAP_SAHURAN == map_no)
+		else if(define.MAP_SAHURAN == place_kind)
 		{
 			s_soundManager.playBGM(define.BGM_SAHURAN);
 		}
-		else if(define.MAP_SIPURIN == map_no)
+		else if(define.MAP_SIPURIN == place_kind)
 		{
 			s_soundManager.playBGM(define.BGM_SIPURIN);
 		}
-		else if(define.MAP_DOUKUTU == map_no)
+		else if(define.MAP_DOUKUTU == place_kind)
 		{
 			s_soundManager.playBGM(define.BGM_DOUKUTU);
 		}
@@ -2478,13 +2478,13 @@ public class AdventureController : CommonController{
 	private void HeadMenuController()
 	{
         s_soundManager.playSE(define.SE_BTN);
-		GameObject o_BGM = GetComponent<AdventureObjectFactory>().CreateHeadMenuObject();
-		o_BGM.transform.parent = HeadObject.transform;
-		o_BGM.transform.localPosition = new Vector3(0, 0, -5);
-		o_BGM.GetComponent<AdventureHeadMenuObjectView>().SetContent();
-		o_BGM.GetComponent<AdventureHeadMenuObjectView>().click_close_btn = CloseHeadMenu;
-		o_BGM.GetComponent<AdventureHeadMenuObjectView>().click_retia_btn = DisplayHeadMenuRitia;
-		o_BGM.GetComponent<AdventureHeadMenuObjectView>().click_retia_choice_btn = RetiaController;
+		GameObject o_HeadMenu = GetComponent<AdventureObjectFactory>().CreateHeadMenuObject();
+		o_HeadMenu.transform.parent = HeadObject.transform;
+		o_HeadMenu.transform.localPosition = new Vector3(0, 0, -5);
+		o_HeadMenu.GetComponent<AdventureHeadMenuObjectView>().SetContent();
+		o_HeadMenu.GetComponent<AdventureHeadMenuObjectView>().click_close_btn = CloseHeadMenu;
+		o_HeadMenu.GetComponent<AdventureHeadMenuObjectView>().click_retia_btn = DisplayHeadMenuRitia;
+		o_HeadMenu.GetComponent<AdventureHeadMenuObjectView>().click_retia_choice_btn = RetiaController;
 	}
 
 

@@ -1327,7 +1327,7 @@ public class AdventureModel : CommonModel
         Debug.Log("GetNowMapNo" + GetMapKind());
 
         int val = 0;
-        if (1 == GetMapKind())
+        if (SelectAdventureModel.CATEGORY_NORMAL == GetMapKind())
         {
             if (mng_data.ContainsKey(GetFieldAndMapString(GetNowMapNo())))
             {
@@ -1349,7 +1349,7 @@ public class AdventureModel : CommonModel
         {
             return 0;
         }
-        if (1 == GetMapKind())
+        if (SelectAdventureModel.CATEGORY_NORMAL == GetMapKind())
         {
             return mng_data[GetFieldAndMapString(GetNowMapNo())].effect;
         }
@@ -1362,7 +1362,7 @@ public class AdventureModel : CommonModel
     public int GetDisasterValue()
     {
         Dictionary<string, DisasterData> mng_data = ReadXml.CreteDisasterData();
-        if (1 == GetMapKind())
+        if (SelectAdventureModel.CATEGORY_NORMAL == GetMapKind())
         {
             return mng_data[GetFieldAndMapString(GetNowMapNo())].value;
         }

@@ -23,33 +23,33 @@ public class MapIconObjectView : MonoBehaviour {
 	public void SetEventMapIcon(int kind ){
 		map_kind = kind;
 		map_name = kind.ToString();
-		if( kind == 10 ){		
+		if( kind == SelectAdventureModel.EVENT_EVENT ){		
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_event_1");
-		}else if( kind == 11 ){
+		}else if( kind == SelectAdventureModel.EVENT_FRIEND ){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_friend_1");
 		}
-		else if(kind == 12 ){
+		else if(kind == SelectAdventureModel.EVENT_NOT_FRIEND ){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_not_friend_1");
 		}
 	}
 	
 	private void OnDown(){
-		if( map_kind == 10 ){		
+		if( map_kind == SelectAdventureModel.EVENT_EVENT ){		
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_event_2");	
-		}else if( map_kind == 11 ){
+		}else if( map_kind == SelectAdventureModel.EVENT_FRIEND ){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_friend_2");
-		}else if(map_kind == 12 ){
+		}else if(map_kind == SelectAdventureModel.EVENT_NOT_FRIEND ){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_not_friend_2");
 		}
 	}
 	
 	//action
 	private void OnUp(){
-		if( map_kind == 10 ){		
+		if( map_kind == SelectAdventureModel.EVENT_EVENT ){		
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_event_1");		
-		}else if( map_kind == 11 ){
+		}else if( map_kind == SelectAdventureModel.EVENT_FRIEND ){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_friend_1");
-		}else if(map_kind == 12 ){
+		}else if(map_kind == SelectAdventureModel.EVENT_NOT_FRIEND ){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("map_not_friend_1");
 		}
 

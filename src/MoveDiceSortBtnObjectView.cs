@@ -27,13 +27,13 @@ public class MoveDiceSortBtnObjectView : MonoBehaviour
 	public void SetSortBtnIcon(PetDetailModel s_model)
 	{
 		var kind = s_model.GetSortKind();
-		if (kind == 1) {
+		if (kind == PetDetailModel.SORT_ALL) {
 			this.GetComponent<tk2dSprite> ().SetSprite ("sort_all");
-		} else if (kind == 2) {
+		} else if (kind == PetDetailModel.SORT_MOVE) {
 			this.GetComponent<tk2dSprite> ().SetSprite ("sort_move");
-		} else if (kind == 3) {
+		} else if (kind == PetDetailModel.SORT_ITEM) {
 			this.GetComponent<tk2dSprite> ().SetSprite ("sort_search");
-		} else if (kind == 4) {
+		} else if (kind == PetDetailModel.SORT_ENEMY) {
 			this.GetComponent<tk2dSprite> ().SetSprite ("sort_monster");
 		}
 	}

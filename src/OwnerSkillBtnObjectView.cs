@@ -10,9 +10,9 @@ public class OwnerSkillBtnObjectView : MonoBehaviour
 			
 	public OwnerSkillBtnObjectView.funcDelegate func;
 	
-    public void SetSprite(AdventureModel tmp_model)
+    public void SetSprite(AdventureModel model)
     {
-		s_model = tmp_model;
+		s_model = model;
 		
     	if(s_model.GetOwnerSkillEnableFlg())
 		{

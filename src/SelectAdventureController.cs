@@ -49,7 +49,7 @@ public class SelectAdventureController : CommonController {
 		}
 
 		//ステージ一覧
-		s_model.SetStageCategoly(1);//初回はnormalマップ
+		s_model.SetStageCategoly(SelectAdventureModel.CATEGORY_NORMAL);//初回はnormalマップ
 
 		//カテゴリ切り替えボタン
 		CategolySelectBtn.GetComponent<SelectCategolyBtnObjectView>().SetModelScript(s_model);
@@ -189,7 +189,7 @@ public class SelectAdventureController : CommonController {
 		//ランク毎リストオブジェクト消去
 		GameObject.Find(define.SELECTADVENTURE_STAGE_OBJECTNAME).gameObject.BroadcastMessage("DestroyObject", SendMessageOptions.DontRequireReceiver);
 
-		if( s_model.GetStageCategoly() == 1 )
+		if( s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_NORMAL )
 		{
 			//Normal
 			SetSelectedIcon(map_no);
@@ -200,37 +200,37 @@ public class SelectAdventureController : CommonController {
 			//タイトル色付け
 			Title.GetComponent<TitleObjectView>().SetTitle(s_model);;
 		}
-		else if( int.Parse(map_no) == 10 )
+		else if( int.Parse(map_no) == SelectAdventureModel.EVENT_EVENT )
 		{
 			//Event 
-			event_kind = 10;
+			event_kind = SelectAdventureModel.EVENT_EVENT;
 			
 			//キャラランク別に見る
-			s_model.SetStageCategoly(2);
+			s_model.SetStageCategoly(SelectAdventureModel.CATEGORY_EVENT);
 			
 			//該当マップの詳細生成
 			CreateEventPeriodMap();
 		}
-		else if( int.Parse(map_no) == 11 )
+		else if( int.Parse(map_no) == SelectAdventureModel.EVENT_FRIEND )
 		{
 			
 			//マップ名
-			event_kind = 11;
+			event_kind = SelectAdventureModel.EVENT_FRIEND;
 			
 			//キャラ別に見る
-			s_model.SetStageCategoly(3);
+			s_model.SetStageCategoly(SelectAdventureModel.CATEGORY_USER);
 			
 			//該当マップの詳細生成
 			CreateFriendMap();
 		}
-		else if( int.Parse(map_no) == 12 )
+		else if( int.Parse(map_no) == SelectAdventureModel.EVENT_NOT_FRIEND )
 		{
 			
 			//マップ名
-			event_kind = 12;
+			event_kind = SelectAdventureModel.EVENT_NOT_FRIEND;
 			
 			//キャラ別に見る
-			s_model.SetStageCategoly(3);
+			s_model.SetStageCategoly(SelectAdventureModel.CATEGORY_USER);
 			
 			//該当マップの詳細生成
 			CreateUserMap();
@@ -397,19 +397,19 @@ public class SelectAdventureController : CommonController {
 			GameObject n = this.GetComponent <SelectAdventureObjectFactory>().CreateConfirmPopupObject();
 			n.transform.localPosition = new Vector3(0,0,-4);
 			n.transform.parent = this.transform;
-			if( s_model.GetStageCategoly() == 1)
+			if( s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_NORMAL)
 			{
 				//Normalマップ用
 				n.GetComponent<AdventureConfirmPopUpObjectView>().SetContent(map_no, s_model);
 			}
-			else if (s_model.GetStageCategoly() == 2)
+			else if (s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_EVENT)
 			{
 				//イベント時のタイトル設定
 				string event_title = s_model.GetEventMapTitle( map_no);
 
 				n.GetComponent<AdventureConfirmPopUpObjectView>().SetFriendContent(map_no, event_title);
 			}
-			else if (s_model.GetStageCategoly() == 3)
+			else if (s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_USER)
 			{
 				//フレンド
 				FriendMapInfoData friend_data = s_model.GetFriendMapData( map_no );
@@ -440,7 +440,7 @@ public class SelectAdventureController : CommonController {
 			if(null == ao) ao = Application.LoadLevelAsync("Loading");
 			ao.allowSceneActivation = false;
 
-			if(s_model.GetStageCategoly() == 2)
+			if(s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_EVENT)
 			{
 				//Event時の読み込み処理(サーバから)
 				GameObject Loading = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
@@ -534,7 +534,7 @@ public class SelectAdventureController : CommonController {
 		}
 
 		//Analytics処理
-		if( s_model.GetStageCategoly() == 1 	)
+		if( s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_NORMAL 	)
 		{
 			EasyAnalytics.Instance.sendView("Adventure_Normal_"+ s_model.GetNowMapNo() );
 			
@@ -549,7 +549,7 @@ public class SelectAdventureController : CommonController {
 		{
 			Debug.Log("event_kind!!!" + event_kind);
 			//Event
-			if( event_kind == 10 	)
+			if( event_kind == SelectAdventureModel.EVENT_EVENT 	)
 			{
 				//季節限定イベント
 				
@@ -560,7 +560,7 @@ public class SelectAdventureController : CommonController {
 			
 				//事前にイベントマップ種別をセットしてから調査する
 				s_model.SetEventMapPlaceKind(s_model.GetNowMapNo() );
-			}else if( event_kind == 11) 
+			}else if( event_kind == SelectAdventureModel.EVENT_FRIEND) 
 			{
 				//フレンドマップ
 				
@@ -572,7 +572,7 @@ public class SelectAdventureController : CommonController {
 				
 				//事前フレンドマップ種別をセットしてから調査する
 				s_model.SetFriendMapPlaceKind(s_model.GetFriendMapPlaceKind( s_model.GetNowMapNo() ) );
-			}else if( event_kind ==  12 )
+			}else if( event_kind ==  SelectAdventureModel.EVENT_NOT_FRIEND )
 			{
 				
 				//ユーザーマップ
@@ -602,7 +602,7 @@ public class SelectAdventureController : CommonController {
 	private void CreateFriendMap()
 	{
 		//タイトル変更
-		Title.GetComponent<TitleObjectView>().SetEventTitle(11);
+		Title.GetComponent<TitleObjectView>().SetEventTitle(SelectAdventureModel.EVENT_FRIEND);
 		
 		//ヘッダ文書き換え
 		GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_ADVENTURE_SELECT_FRIEND));
@@ -620,7 +620,7 @@ public class SelectAdventureController : CommonController {
 	private void CreateUserMap()
 	{
 		//タイトル変更
-		Title.GetComponent<TitleObjectView>().SetEventTitle(12);
+		Title.GetComponent<TitleObjectView>().SetEventTitle(SelectAdventureModel.EVENT_NOT_FRIEND);
 		
 		//ヘッダ文書き換え
 		GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_ADVENTURE_SELECT_USER));
@@ -817,17 +817,17 @@ public class SelectAdventureController : CommonController {
 		GameObject.Find(define.SELECTADVENTURE_MAPICON_OBJECTNAME).gameObject.BroadcastMessage("DestroyObject", SendMessageOptions.DontRequireReceiver);
 
 		//選択したマップの中身を生成
-		if( s_model.GetStageCategoly() == 1 )
+		if( s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_NORMAL )
 		{
 			//EventMapに移行
-			s_model.SetStageCategoly(2);
+			s_model.SetStageCategoly(SelectAdventureModel.CATEGORY_EVENT);
 			
 			//該当マップの詳細生成
 			CreateEventMap();
 		}else
 		{
 			//普段のマップに戻る
-			s_model.SetStageCategoly(1);
+			s_model.SetStageCategoly(SelectAdventureModel.CATEGORY_NORMAL);
 			
 			//adjustタイミングがないので、時間調整して表示
 			StartCoroutine(AdjustCreateNormalMap());
@@ -851,7 +851,7 @@ public class SelectAdventureController : CommonController {
 	private void CreateEventPeriodMap()
 	{
 		//タイトル変更
-		Title.GetComponent<TitleObjectView>().SetEventTitle(10);
+		Title.GetComponent<TitleObjectView>().SetEventTitle(SelectAdventureModel.EVENT_EVENT);
 		
 		GameObject Loadingpop = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
 		Loadingpop.transform.localPosition = new Vector3(0, 0, -7);
@@ -888,14 +888,14 @@ public class SelectAdventureController : CommonController {
 				string place_kind = (string)event_info_data["place_kind"];
 				string limit_turn = (string)event_info_data["limit_turn"];
 				int limit = int.Parse(limit_turn);
-				string f = (string)event_info_data["need_food"];
-				int need_food = int.Parse(f);
+				string need_food_text = (string)event_info_data["need_food"];
+				int need_food = int.Parse(need_food_text);
 
 				s_model.SetEventMapData(map_no,title,limit,need_food,int.Parse(place_kind));
 				
 				//マップ一覧表示ボタン
 				GameObject es = this.GetComponent <SelectAdventureObjectFactory>().CreateEventStageImgObject();
-				es.GetComponent<EventStageIconObjectView>().SetEventStageInfo( map_no, place_kind, title, f, limit_turn, s_model );
+				es.GetComponent<EventStageIconObjectView>().SetEventStageInfo( map_no, place_kind, title, need_food_text, limit_turn, s_model );
 				es.GetComponent<EventStageIconObjectView>().btn_click = AdventureConfirmController;
 				es.transform.name = map_no;
 				es.transform.parent = GameObject.Find(define.SELECTADVENTURE_STAGE_OBJECTNAME).transform;
@@ -1006,7 +1006,7 @@ public class SelectAdventureController : CommonController {
 		SetTutorialStageImage();
 		
 		//タイトル色付け
-		Title.GetComponent<TitleObjectView>().SetEventTitle(13);
+		Title.GetComponent<TitleObjectView>().SetEventTitle(SelectAdventureModel.EVENT_TUTORIAL);
 		
 		//マップ選択を不可にする(全体で)
 		SetClickWork(this.CategolySelectBtn,false);

@@ -16,17 +16,17 @@ public class SelectCategolyBtnObjectView : MonoBehaviour {
 	}
 	
 	private void OnUp (){
-		if(s_model.GetStageCategoly() == 1){
+		if(s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_NORMAL){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("event_button");
-		}else if(s_model.GetStageCategoly() == 2){
+		}else if(s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_EVENT){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("normal_button");
 		}
 	}
 	
 	private void OnDown(){
-		if(s_model.GetStageCategoly() == 1){
+		if(s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_NORMAL){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("event_button_1");
-		}else if(s_model.GetStageCategoly() == 2){
+		}else if(s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_EVENT){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("normal_button_1");
 		}
 	}
@@ -36,9 +36,9 @@ public class SelectCategolyBtnObjectView : MonoBehaviour {
 	}
 	
 	public void SetBtnSprite(){
-		if(s_model.GetStageCategoly() == 1){
+		if(s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_NORMAL){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("event_button");
-		}else if(s_model.GetStageCategoly() == 2){
+		}else if(s_model.GetStageCategoly() == SelectAdventureModel.CATEGORY_EVENT){
 			gameObject.GetComponent<tk2dSprite>().SetSprite("normal_button");
 		}
 	}

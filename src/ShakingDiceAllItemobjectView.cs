@@ -67,13 +67,13 @@ public class ShakingDiceAllItemobjectView : MonoBehaviour
             //種別の分岐
             switch(s_model.GetMapDiceSkillKind(s_model.GetMapDiceSkillNo( i/6, (i%6)+1 )))
             {
-                case 0:
+                case MOVE:
                     kind = sName_move;
                     break;
-                case 1:
+                case ITEM:
                     kind = sName_item;
                     break;
-                case 2:
+                case ENEMY:
                     kind = sName_enemy;
                     break;
                 default:

@@ -18,10 +18,10 @@ public class StageGetItemObjectView : MonoBehaviour {
 	//アイテムアイコンを表示する
 	//</summary>
 	public void SetIcon(int item_no){
-		SelectAdventureModel CML_Script = GameObject.Find(define.SELECTADVENTURE_MAIN_OBJECT_NAME).GetComponent<SelectAdventureModel>();
+		SelectAdventureModel s_model = GameObject.Find(define.SELECTADVENTURE_MAIN_OBJECT_NAME).GetComponent<SelectAdventureModel>();
 
 		//アイテムの種別を取り出す
-		int item_kind = (int)CML_Script.ItemKind(item_no);
+		int item_kind = s_model.ItemKind(item_no);
 
 		//ペット
 		if(define.ITEM_KIND_CHARA == item_kind){

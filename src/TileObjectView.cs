@@ -36,7 +36,7 @@ public class TileObjectView : MonoBehaviour
 		
 		//マスの素材をセット
 		string setting_place = "1";
-		if(s_model.GetMapKind() == 1)
+		if(s_model.GetMapKind() == SelectAdventureModel.CATEGORY_NORMAL)
 		{
 			setting_place = s_model.GetFieldString( s_model.GetNowMapNo() );
 		}else

@@ -16,13 +16,13 @@ public class TitleObjectView : MonoBehaviour {
 	}
 	
 	public void SetEventTitle(int kind){
-		if(kind == 10){
+		if(kind == SelectAdventureModel.EVENT_EVENT){
 			Content.GetComponent<tk2dTextMesh>().text = "イベントマップ";
-		}else if(kind == 11 ){
+		}else if(kind == SelectAdventureModel.EVENT_FRIEND ){
 			Content.GetComponent<tk2dTextMesh>().text = "ともだちマップ";
-		}else if(kind == 12){
+		}else if(kind == SelectAdventureModel.EVENT_NOT_FRIEND){
 			Content.GetComponent<tk2dTextMesh>().text = "ユーザーマップ";
-		}else if(kind == 13){
+		}else if(kind == SelectAdventureModel.EVENT_TUTORIAL){
 			Content.GetComponent<tk2dTextMesh>().text = "チュートリアル";
 		}
 		Content.GetComponent<tk2dTextMesh>().Commit();
