@@ -12,13 +12,13 @@ public class AttackCountObjectView : MonoBehaviour {
 	public void SetTransform(Vector3 pos){
 		pos.y = pos.y - 50f;
 		transform.position = pos;
-		Hashtable h11 = new Hashtable();
-		h11.Add("y", transform.position.y - 100f);
-		h11.Add("time", 0.2f);
-		h11.Add("oncomplete", "AnimComplete");
-		h11.Add("oncompletetarget", this.gameObject);
+		Hashtable table = new Hashtable();
+		table.Add("y", transform.position.y - 100f);
+		table.Add("time", 0.2f);
+		table.Add("oncomplete", "AnimComplete");
+		table.Add("oncompletetarget", this.gameObject);
 
-		iTween.MoveTo(this.gameObject, h11);
+		iTween.MoveTo(this.gameObject, table);
 	}
 
 	void AnimComplete(){

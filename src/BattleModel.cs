@@ -908,15 +908,15 @@ public class BattleModel : CommonModel
     /// <param name="damage"></param>
     public void SetEnemyDamageHP(int enemy_no, int damage)
     {
-        BattleEnemyData pdata = GetEnemyInfo(GetBattleEnemyGroupID(), enemy_no);
+        BattleEnemyData enemy_data = GetEnemyInfo(GetBattleEnemyGroupID(), enemy_no);
         // マイナスじゃないことを確認してから代入する
-        if (pdata.hp - damage < 0)
+        if (enemy_data.hp - damage < 0)
         {
-            pdata.hp = 0;
+            enemy_data.hp = 0;
         }
         else
         {
-            pdata.hp -= damage;
+            enemy_data.hp -= damage;
         }
     }
 

@@ -18,7 +18,7 @@ public class BattleTileMaterialObjectView : MonoBehaviour {
 	void Start () {
 		string no = "1";
 		
-		if(s_model.GetMapKind() == 1) {
+		if(s_model.GetMapKind() == SelectAdventureModel.CATEGORY_NORMAL) {
 			no = s_model.GetFieldString(s_model.GetNowMapNo());
 		}
 		else {

@@ -80,7 +80,7 @@ public class ResultController: CommonController
 	{
 		SimpleResultObejct.GetComponent<SimpleResultObjectView>().SetModelScript(s_model);
 		SimpleResultObejct.GetComponent<SimpleResultObjectView>().Init();
-		SimpleResultObejct.GetComponent<SimpleResultObjectView>().AnimationStart(1);
+		SimpleResultObejct.GetComponent<SimpleResultObjectView>().AnimationStart(SimpleResultObjectView.DISPLAY_BACKGROUND_AND_BORD);
 	}
 
 	/// <summary>
@@ -144,7 +144,7 @@ public class ResultController: CommonController
 		result_exp_object.GetComponent<ResultExpObjectView>().lv_up				= new ResultExpObjectView.funcDelegate(DisplayLvUpAnim);
 
 		//経験値バー演出開始
-		result_exp_object.GetComponent<ResultExpObjectView>().AnimationStart(1);
+		result_exp_object.GetComponent<ResultExpObjectView>().AnimationStart(ResultExpObjectView.DISPLAY_BORD);
 	}
 
 	/// <summary>
@@ -215,7 +215,7 @@ public class ResultController: CommonController
 			GameObject get_animal         = GameObject.Find(define.RESULT_MAIN_OBJECT_NAME).GetComponent<ResultObjectFactory>().CreatePetIconObject();
 			get_animal.GetComponent<ResultGetItemIconObjectView>().SetItemIcon(owner_col, kind);
 			get_animal.transform.parent           = GetAnimal.transform;
-			get_animal.transform.localPosition    = new Vector3(60*taget, 0, 0);
+			get_animal.transform.localPosition    = new Vector3(ICON_SIZE*taget, 0, 0);
 			++taget;
 		}
 
@@ -273,14 +273,14 @@ public class ResultController: CommonController
 	/// </summary>
 	private void SkipController()
 	{
-		int zanki_now_anim = SimpleResultObejct.GetComponent<SimpleResultObjectView>().now_anim_no;
-		if(zanki_now_anim == 3)//スコアメーター演出中ならスキップ行う
+		int now_anim_no = SimpleResultObejct.GetComponent<SimpleResultObjectView>().now_anim_no;
+		if(now_anim_no == SimpleResultObjectView.DISPLAY_EACH_BONUS_SCORE)//スコアメーター演出中ならスキップ行う
 		{
-			SimpleResultObejct.GetComponent<SimpleResultObjectView>().AnimationStart(4);
+			SimpleResultObejct.GetComponent<SimpleResultObjectView>().AnimationStart(SimpleResultObjectView.DISPLAY_TOTAL_BONUS_SCORE);
 		}
-		else if(zanki_now_anim == 4)//ゲット報酬演出中ならスキップ行う
+		else if(now_anim_no == SimpleResultObjectView.DISPLAY_TOTAL_BONUS_SCORE)//ゲット報酬演出中ならスキップ行う
 		{
-			SimpleResultObejct.GetComponent<SimpleResultObjectView>().AnimationStart(5);
+			SimpleResultObejct.GetComponent<SimpleResultObjectView>().AnimationStart(SimpleResultObjectView.DISPLAY_RARE_ITEM);
 		}
 	}
 
@@ -388,9 +388,9 @@ public class ResultController: CommonController
 	/// </param>
 	private void GetExpSkip(int now_anim_no, GameObject obj)
 	{
-		if(now_anim_no == 2)
+		if(now_anim_no == ResultExpObjectView.GET_EXP_ANIM)
 		{
-			obj.GetComponent<ResultExpObjectView>().AnimationStart(3);
+			obj.GetComponent<ResultExpObjectView>().AnimationStart(ResultExpObjectView.GET_EXP_END);
 			int now_lv = s_model.GetThisScreenLv();
 			int result_lv = s_model.GetPlayPetLv();
 
@@ -408,7 +408,7 @@ public class ResultController: CommonController
 	{
 		if(null != GameObject.Find(define.RESULT_MAIN_OBJECT_NAME + "/GetExp"))
 		{
-			GameObject al = GameObject.Find(define.RESULT_MAIN_OBJECT_NAME + "/GetExp");
+			GameObject result_exp_object = GameObject.Find(define.RESULT_MAIN_OBJECT_NAME + "/GetExp");
 		}
 	}
 
@@ -493,9 +493,9 @@ public class ResultController: CommonController
 		if(selection)//yesならばフレンド申請処理
 		{
 			s_soundManager.playSE(define.SE_START, 0.0f);
-			GameObject p    			  = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
-	        p.transform.localPosition = new Vector3(0, 0, -7);
-			p.name						= "Loading";
+			GameObject loading    			  = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
+	        loading.transform.localPosition = new Vector3(0, 0, -7);
+			loading.name						= "Loading";
        
 			Client.GetInstance().RequestFriend(s_model.GetUserId().ToString(), s_model.GetAdventureFriendRequestUserId().ToString(), new Client.Receiver(FriendRequestSuccess));
 		}
@@ -607,9 +607,9 @@ public class ResultController: CommonController
 	private void GetManaController()
 	{
 		s_model.SetMana(s_model.GetMana() + 1);//マナ加算
-		GameObject p			 = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
-		p.transform.localPosition    = new Vector3(0, 0, -7);
-		p.name						 = "Loading";
+		GameObject loading			 = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateLoadingPopUp();
+		loading.transform.localPosition    = new Vector3(0, 0, -7);
+		loading.name						 = "Loading";
 		Client.GetInstance().UpdateMana(s_model.GetUserId().ToString(), s_model.GetMana().ToString(), new Client.Receiver(UpdateManaSuccess));
 	}
 	
@@ -626,8 +626,8 @@ public class ResultController: CommonController
 		{
 			Debug.Log("NGNGNGNGN!!!");//error
 			s_model.SetMana(s_model.GetMana() - 1);
-			GameObject p			     = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateServerErrorPopUp();
-			p.transform.localPosition    = new Vector3(0, 0, -7);
+			GameObject error			     = GameObject.Find(define.MANAGER_OBJECT_NAME).GetComponent<CharaObjectFactory>().CreateServerErrorPopUp();
+			error.transform.localPosition    = new Vector3(0, 0, -7);
 		}
 		else
 		{

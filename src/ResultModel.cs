@@ -202,10 +202,10 @@ public class ResultModel : CommonModel {
 		int need_exp2 = next_need_exp - before_need_exp;
 		
 		//割合を求める
-		float num1 = (need_exp1 * 1.0f);
-		float num2 =  (need_exp2 * 1.0f);
+		float now_lv_exp = (need_exp1 * 1.0f);
+		float max_lv_exp =  (need_exp2 * 1.0f);
 		
-		return num1 / num2;
+		return now_lv_exp / max_lv_exp;
 	}
 
 	public void SetPLayPetLv(int exp) {
@@ -333,7 +333,7 @@ public class ResultModel : CommonModel {
 	//城クリア時
 	public bool IsNormalMap() {
 		Debug.Log("kind:"+gamedata.adventure_kind);
-		if(1 == gamedata.adventure_kind) {
+		if(SelectAdventureModel.CATEGORY_NORMAL == gamedata.adventure_kind) {
 			return true;
 		}else {
 			return false;

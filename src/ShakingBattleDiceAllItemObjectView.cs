@@ -75,29 +75,29 @@ public class ShakingBattleDiceAllItemObjectView : MonoBehaviour {
 			
 			if(i < 6) {
 				
-				int tmp = battle_model.GetDiceSkillKind(define.DICE_KIND_BATTLE_1, (i % 6) + 1);
+				int skill_kind = battle_model.GetDiceSkillKind(define.DICE_KIND_BATTLE_1, (i % 6) + 1);
 				
-				if( define.BATTLE_DICE1_SKILL_NORMAL == tmp ) {
+				if( define.BATTLE_DICE1_SKILL_NORMAL == skill_kind ) {
 					anim_name = "attack_normal";
 				}
-				else if( define.BATTLE_DICE1_SKILL_THUNDER == tmp ) {
+				else if( define.BATTLE_DICE1_SKILL_THUNDER == skill_kind ) {
 					anim_name = "attack_thunder";
 				}
-				else if( define.BATTLE_DICE1_SKILL_GREEN == tmp ) {
+				else if( define.BATTLE_DICE1_SKILL_GREEN == skill_kind ) {
 					anim_name = "attack_green";
 				}
-				else if( define.BATTLE_DICE1_SKILL_WATER == tmp ) {
+				else if( define.BATTLE_DICE1_SKILL_WATER == skill_kind ) {
 					anim_name = "attack_water";
 				}
-				else if( define.BATTLE_DICE1_SKILL_FIRE == tmp ) {
+				else if( define.BATTLE_DICE1_SKILL_FIRE == skill_kind ) {
 					anim_name = "attack_fire";
 				}	
 			}
 			else {
 				
-				int tmp = battle_model.GetDiceSkillKind(define.DICE_KIND_BATTLE_2, (i % 6) + 1);
+				int skill_kind = battle_model.GetDiceSkillKind(define.DICE_KIND_BATTLE_2, (i % 6) + 1);
 				
-				switch( tmp ) {
+				switch( skill_kind ) {
 					case SUKA_DICE:
 						anim_name = "attack_ska";
 						break;

@@ -313,12 +313,12 @@ public class SimpleResultObjectView : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.2f);
 
-		Hashtable ext_table = new Hashtable();
-		ext_table.Add("x", icon_pos_x);
-		ext_table.Add("time", 0.2f);
-		ext_table.Add("easetype", iTween.EaseType.easeInOutSine);
+		Hashtable evolution_table = new Hashtable();
+		evolution_table.Add("x", icon_pos_x);
+		evolution_table.Add("time", 0.2f);
+		evolution_table.Add("easetype", iTween.EaseType.easeInOutSine);
 		
-		iTween.MoveTo(GetEvolution, ext_table);
+		iTween.MoveTo(GetEvolution, evolution_table);
 		
 		GetEvolutionCountTxt.GetComponent<tk2dTextMesh>().text = "×" + get_evolution_cnt.ToString();
 		GetEvolutionCountTxt.GetComponent<tk2dTextMesh>().Commit();
