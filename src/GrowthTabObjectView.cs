@@ -23,7 +23,7 @@ public class GrowthTabObjectView : MonoBehaviour
 		s_soundManager.playSE(define.SE_BTN, 0);
 		SetPostionInit ();
 		GrowTab.transform.localPosition = new Vector3 (GrowTab.transform.localPosition.x, GrowTab.transform.localPosition.y, -1.1f);
-		click_btn (1, GrowTab);
+		click_btn (PetDetailModel.TAB_GROW, GrowTab);
 	}
 
 	public void OnEvolutionClick()
@@ -31,7 +31,7 @@ public class GrowthTabObjectView : MonoBehaviour
 		s_soundManager.playSE(define.SE_BTN, 0);
 		SetPostionInit ();
 		EvolutionTab.transform.localPosition = new Vector3 (EvolutionTab.transform.localPosition.x, EvolutionTab.transform.localPosition.y, -1.1f);
-		click_btn (2, EvolutionTab);
+		click_btn (PetDetailModel.TAB_EVOLUTION, EvolutionTab);
 	}
 
 	public void SetPostionInit()

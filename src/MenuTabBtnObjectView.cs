@@ -26,7 +26,7 @@ public class MenuTabBtnObjectView : MonoBehaviour {
 		s_soundManager.playSE(define.SE_BTN, 0);
 		SetPostionInit ();
 		MoveTab.transform.localPosition = new Vector3 (MoveTab.transform.localPosition.x, MoveTab.transform.localPosition.y,-1f);
-		click_btn (1, MoveTab);
+		click_btn (PetDetailModel.TAB_MOVE, MoveTab);
 	}
 
 	public void OnBattleClick()
@@ -34,7 +34,7 @@ public class MenuTabBtnObjectView : MonoBehaviour {
 		s_soundManager.playSE(define.SE_BTN, 0);
 		SetPostionInit ();
 		BattleTab.transform.localPosition = new Vector3 (BattleTab.transform.localPosition.x, BattleTab.transform.localPosition.y, -1f);
-		click_btn (2, BattleTab);
+		click_btn (PetDetailModel.TAB_BATTLE, BattleTab);
 	}
 
 	public void OnGrowthClick()
@@ -42,7 +42,7 @@ public class MenuTabBtnObjectView : MonoBehaviour {
 		s_soundManager.playSE(define.SE_BTN, 0);
 		SetPostionInit ();
 		GrowthTab.transform.localPosition = new Vector3 (GrowthTab.transform.localPosition.x, GrowthTab.transform.localPosition.y, -1f);
-		click_btn (3, GrowthTab);
+		click_btn (PetDetailModel.TAB_GROWTH, GrowthTab);
 	}
 
 	public void OnAchievementClick()
@@ -50,7 +50,7 @@ public class MenuTabBtnObjectView : MonoBehaviour {
 		s_soundManager.playSE(define.SE_BTN, 0);
 		SetPostionInit ();
 		AchievementTab.transform.localPosition = new Vector3 (AchievementTab.transform.localPosition.x, AchievementTab.transform.localPosition.y, -1f);
-		click_btn (4, AchievementTab);
+		click_btn (PetDetailModel.TAB_Achievement, AchievementTab);
 	}
 
 	public void SetPostionInit()

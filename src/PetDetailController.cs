@@ -57,7 +57,7 @@ public class PetDetailController:CommonController{
 			GameObject.Find(define.TUTORIAL_OBJECT_NAME).GetComponent<TutorialMypageController>().tips_evolution = this.TipsEvolution;
 			GameObject.Find(define.TUTORIAL_OBJECT_NAME).GetComponent<TutorialMypageController>().tips_achievement = this.TipsAchievement;
 		}
-		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==2){
+		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==TutorialMypageModel.TUTORIAL_ADVENTURE_END){
 			TutorialEvolutionController();
 			SetClickWork(HelpBtn,false);
 		}
@@ -69,22 +69,22 @@ public class PetDetailController:CommonController{
 
 	void TipsBattle(){
 		TabBtn.GetComponent<MenuTabBtnObjectView>().OnBattleClick();
-		TabBtnController(2,null);
+		TabBtnController(PetDetailModel.TAB_BATTLE,null);
 	}
 
 	void TipsGrowth(){
 		TabBtn.GetComponent<MenuTabBtnObjectView>().OnGrowthClick();
-		TabBtnController(3,null);
+		TabBtnController(PetDetailModel.TAB_GROWTH,null);
 	}
 	
 	void TipsEvolution(){
 		GrowthTab.GetComponent<GrowthTabObjectView>().OnEvolutionClick();
-		GrowthTabBtnController(2,null);
+		GrowthTabBtnController(PetDetailModel.TAB_EVOLUTION,null);
 	}
 	
 	void TipsAchievement(){
 		TabBtn.GetComponent<MenuTabBtnObjectView>().OnAchievementClick();
-		TabBtnController(4,null);
+		TabBtnController(PetDetailModel.TAB_Achievement,null);
 	}
 		
 	//クリック時の動作開始----------------------------------------------------------------	
@@ -99,18 +99,18 @@ public class PetDetailController:CommonController{
 		GrowthLayer.SetActive(false);
 		AchievementLayer.SetActive(false);
 		Resources.UnloadUnusedAssets();
-		if(1==tab_kind){
+		if(PetDetailModel.TAB_MOVE==tab_kind){
 			GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_PETDETAIL_MOVE));
 			MoveLayer.SetActive(true);
 			MoveTabLayerInit();
-		}else if(2==tab_kind){
+		}else if(PetDetailModel.TAB_BATTLE==tab_kind){
 			GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_PETDETAIL_BATTLE));
 			BattleLayer.SetActive(true);
 			BattleTabLayerInit();
-		}else if(3==tab_kind){
+		}else if(PetDetailModel.TAB_GROWTH==tab_kind){
 			GrowthLayer.SetActive(true);
 			GrowthTabLayerInit();
-		}else if(4==tab_kind){
+		}else if(PetDetailModel.TAB_Achievement==tab_kind){
 			GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_PETDETAIL_ACHIEVEMENT));
 			AchievementLayer.SetActive(true);
 			AchievementTabLayerInit();
@@ -125,7 +125,7 @@ public class PetDetailController:CommonController{
 	/// </summary>
 	void MoveTabLayerInit(){
 		GameObject.Find(define.PETDETAIL_MOVEDICE_OBJECTNAME).BroadcastMessage("DestroyIcon",SendMessageOptions.DontRequireReceiver);
-		s_model.SetMoveDiceSortKind(1);
+		s_model.SetMoveDiceSortKind(PetDetailModel.SORT_ALL);
 		SetMoveSettingDiceSkillIcon();
 		SetSettingChoiceMoveSkillIcon();
 		SetSelectedMoveDiceIcon(define.DICE_KIND_ADVENTURE_1,1);
@@ -138,7 +138,7 @@ public class PetDetailController:CommonController{
 	void BattleTabLayerInit(){
 		BattleLayer.BroadcastMessage("DestroyObject",SendMessageOptions.DontRequireReceiver);
 		GameObject.Find(define.PETDETAIL_BATTLEDICE_OBJECTNAME).BroadcastMessage("DestroyIcon",SendMessageOptions.DontRequireReceiver);
-		s_model.SetMoveDiceSortKind(1);
+		s_model.SetMoveDiceSortKind(PetDetailModel.SORT_ALL);
 		BattleDiceSortBtn.GetComponent<BattleDiceSortBtnObjectView>().SetSortBtnIcon(s_model);
 		SetSettingBattleDiceSkillIcon();
 		SetSettingChoiceBattleSkillIcon();
@@ -152,7 +152,7 @@ public class PetDetailController:CommonController{
 	/// ・成長ボタンの描画
 	/// </summary>
 	void GrowthTabLayerInit(){
-		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==2){
+		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==TutorialMypageModel.TUTORIAL_ADVENTURE_END){
 			TutorialEvolution2Controller();
 		}
 		GrowthTab.GetComponent<GrowthTabObjectView>().click_btn = GrowthTabBtnController;
@@ -197,11 +197,11 @@ public class PetDetailController:CommonController{
 		GrowLayer.SetActive(false);
 		EvolutionLayer.SetActive(false);
 		Resources.UnloadUnusedAssets();
-		if(1==tab_kind){
+		if(PetDetailModel.TAB_GROW==tab_kind){
 			GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_PETDETAIL_GROWTH));
 			GrowLayer.SetActive(true);
 			GrowTabLayerInit();
-		}else if(2==tab_kind){
+		}else if(PetDetailModel.TAB_EVOLUTION==tab_kind){
 			GameObject.Find(define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView>().SetNewsText(ReadXml.ReadHeadMessage(define.SCENE_PETDETAIL_EVOLUTION));
 			EvolutionLayer.SetActive(true);
 			EvolutionTabLayerInit();
@@ -234,13 +234,13 @@ public class PetDetailController:CommonController{
 	void SetSettingChoiceMoveSkillIcon(){
 		int w = 0;
 		Dictionary<int,int> map = new Dictionary<int, int>();
-		if(s_model.GetSortKind() == 1){
+		if(s_model.GetSortKind() == PetDetailModel.SORT_ALL){
 			map = s_model.GetAllMoveDiceMapSkill(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 2){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_MOVE){
 			map = s_model.GetSortMapSkillMOVE(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 3){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_ITEM){
 			map = s_model.GetSortMapSkillITEM(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 4){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_ENEMY){
 			map = s_model.GetSortMapSkillENEMY(s_model.GetPlayPetUniqueID());
 		}
 		foreach(int key in map.Keys){
@@ -265,12 +265,12 @@ public class PetDetailController:CommonController{
 		GameObject obj = GetComponent<PetDetailObjectFactory>().CreateDetailPopUpObject();
 		obj.transform.parent = this.transform;
 		Dictionary<string,SkillData> map = ReadXml.ReadMoveSkillDetailData();
-		int dice_kind = s_model.GetDiceSkillKind(s_model.GetSkillNo(u_id));
-		if(define.FIELD_SKILL_MOVE == dice_kind){
+		int skill_kind = s_model.GetDiceSkillKind(s_model.GetSkillNo(u_id));
+		if(define.FIELD_SKILL_MOVE == skill_kind){
 			obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_MOVE].name,map[define.XML_DICE_MOVE].caption,u_id,s_model);
-		}else if(define.FIELD_SKILL_ITEM == dice_kind){
+		}else if(define.FIELD_SKILL_ITEM == skill_kind){
 			obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_ITEM].name,map[define.XML_DICE_ITEM].caption,u_id,s_model);
-		}else if(define.FIELD_SKILL_ENEMY == dice_kind){
+		}else if(define.FIELD_SKILL_ENEMY == skill_kind){
 			obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_ENEMY].name,map[define.XML_DICE_ENEMY].caption,u_id,s_model);
 		}
 		obj.GetComponent<SkillDetailPopUpObjectView>().click_btn = UndisplayPopUp;
@@ -286,16 +286,16 @@ public class PetDetailController:CommonController{
 		if(define.DICE_KIND_BATTLE_1 == kind){
 			Dictionary<string,SkillData> map = ReadXml.ReadBattleDice1SkillDetailData();
 			int no = s_model.GetBattleDiceSkillNoByUniqueID(kind,u_id);
-			int dice_kind = s_model.GetDiceSkillKind(no);
-			if(define.BATTLE_DICE1_SKILL_NORMAL == dice_kind){
+			int skill_kind = s_model.GetDiceSkillKind(no);
+			if(define.BATTLE_DICE1_SKILL_NORMAL == skill_kind){
 				obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_NORMAL].name,map[define.XML_DICE_NORMAL].caption,u_id,s_model);
-			}else if(define.BATTLE_DICE1_SKILL_FIRE == dice_kind){
+			}else if(define.BATTLE_DICE1_SKILL_FIRE == skill_kind){
 				obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_FIRE].name,map[define.XML_DICE_FIRE].caption,u_id,s_model);
-			}else if(define.BATTLE_DICE1_SKILL_WATER == dice_kind){
+			}else if(define.BATTLE_DICE1_SKILL_WATER == skill_kind){
 				obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_WATER].name,map[define.XML_DICE_WATER].caption,u_id,s_model);
-			}else if(define.BATTLE_DICE1_SKILL_THUNDER == dice_kind){
+			}else if(define.BATTLE_DICE1_SKILL_THUNDER == skill_kind){
 				obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_THUNDER].name,map[define.XML_DICE_THUNDER].caption,u_id,s_model);
-			}else if(define.BATTLE_DICE1_SKILL_GREEN == dice_kind){
+			}else if(define.BATTLE_DICE1_SKILL_GREEN == skill_kind){
 				obj.GetComponent<SkillDetailPopUpObjectView>().SetDetailData(kind,map[define.XML_DICE_GREEN].name,map[define.XML_DICE_GREEN].caption,u_id,s_model);
 			}
 		}else if(define.DICE_KIND_BATTLE_2 == kind){
@@ -332,27 +332,27 @@ public class PetDetailController:CommonController{
 		int w = 0;
 		Dictionary<int,int> map1_ = null;
 		Dictionary<int,int> map2_ = null;
-		if(s_model.GetSortKind() == 1){
+		if(s_model.GetSortKind() == PetDetailModel.SORT_ALL){
 			map1_ = new Dictionary<int,int>();
 			map1_ = s_model.GetAllBattleDice1MapSkill(s_model.GetPlayPetUniqueID());
 			map2_ = new Dictionary<int,int>();
 			map2_ = s_model.GetAllBattleDice2MapSkill(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 2){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_NORMAL){
 			map1_ = new Dictionary<int,int>();
 			map1_ = s_model.GetSortBattleSkillNormal(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 3){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_THUNDER){
 			map1_ = new Dictionary<int,int>();
 			map1_ = s_model.GetSortBattleSkillThunder(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 4){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_GREEN){
 			map1_ = new Dictionary<int,int>();
 			map1_ = s_model.GetSortBattleSkillGreen(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 5){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_WATER){
 			map1_ = new Dictionary<int,int>();
 			map1_ = s_model.GetSortBattleSkillWater(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 6){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_FIRE){
 			map1_ = new Dictionary<int,int>();
 			map1_ = s_model.GetSortBattleSkillFire(s_model.GetPlayPetUniqueID());
-		}else if(s_model.GetSortKind() == 7){
+		}else if(s_model.GetSortKind() == PetDetailModel.SORT_ATTACK_KIND){
 			map2_ = new Dictionary<int,int>();
 			map2_ = s_model.GetAllBattleDice2MapSkill(s_model.GetPlayPetUniqueID());
 		}
@@ -432,10 +432,10 @@ public class PetDetailController:CommonController{
 			s_model.SetMoveDiceSkill(s_model.GetPlayPetUniqueID(),set_obj_u_id,u_id);
 			GameObject.Find(define.PETDETAIL_MOVEDICE_OBJECTNAME+"/"+u_id.ToString()).GetComponent<SkillIconObjectView>().SetUniqueID(set_obj_u_id);
 			MoveSetDiceSkillObject.GetComponent<SetSkillObjectView>().ChangeSkillIcon(s_model.GetSelectedDiceKind(),s_model.GetSelectedDiceSurface(),u_id);
-			if( s_model.GetSortKind()==1
-			   || (s_model.GetSortKind()==2 && define.FIELD_SKILL_MOVE == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
-			    || (s_model.GetSortKind()==3 && define.FIELD_SKILL_ITEM == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
-			    || s_model.GetSortKind()==4 && define.FIELD_SKILL_ENEMY == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id)))) ){
+			if( s_model.GetSortKind()==PetDetailModel.SORT_ALL
+			   || (s_model.GetSortKind()==PetDetailModel.SORT_MOVE && define.FIELD_SKILL_MOVE == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
+			    || (s_model.GetSortKind()==PetDetailModel.SORT_ITEM && define.FIELD_SKILL_ITEM == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
+			    || s_model.GetSortKind()==PetDetailModel.SORT_ENEMY && define.FIELD_SKILL_ENEMY == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id)))) ){
 				GameObject.Find(define.PETDETAIL_MOVEDICE_OBJECTNAME+"/"+u_id.ToString()).GetComponent<SkillIconObjectView>().SetMoveSkillIcon(s_model.GetSkillNo(set_obj_u_id));
 				GameObject.Find(define.PETDETAIL_MOVEDICE_OBJECTNAME+"/"+u_id.ToString()).transform.name = set_obj_u_id.ToString();
 			}else{
@@ -471,13 +471,13 @@ public class PetDetailController:CommonController{
 				GameObject.Find(define.PETDETAIL_BATTLEDICE_OBJECTNAME+"/dice2_"+u_id.ToString()).GetComponent<SkillIconObjectView>().SetUniqueID(set_obj_u_id);
 			}
 			BattleSetDiceSkillObject.GetComponent<SetSkillObjectView>().ChangeSkillIcon(kind,s_model.GetSelectedDiceSurface(),u_id);
-			if( s_model.GetSortKind()==1
-			   || (s_model.GetSortKind()==2 && define.BATTLE_DICE1_SKILL_NORMAL == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
-			    || (s_model.GetSortKind()==3 && define.BATTLE_DICE1_SKILL_THUNDER == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
-			    || (s_model.GetSortKind()==4 && define.BATTLE_DICE1_SKILL_GREEN == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
-			    || (s_model.GetSortKind()==5 && define.BATTLE_DICE1_SKILL_WATER == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
-			    || (s_model.GetSortKind()==6 && define.BATTLE_DICE1_SKILL_FIRE == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
-			    || s_model.GetSortKind()==7 && s_model.GetSortKind()==kind)))))){
+			if( s_model.GetSortKind()==PetDetailModel.SORT_ALL
+			   || (s_model.GetSortKind()==PetDetailModel.SORT_NORMAL && define.BATTLE_DICE1_SKILL_NORMAL == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
+			    || (s_model.GetSortKind()==PetDetailModel.SORT_THUNDER && define.BATTLE_DICE1_SKILL_THUNDER == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
+			    || (s_model.GetSortKind()==PetDetailModel.SORT_GREEN && define.BATTLE_DICE1_SKILL_GREEN == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
+			    || (s_model.GetSortKind()==PetDetailModel.SORT_WATER && define.BATTLE_DICE1_SKILL_WATER == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
+			    || (s_model.GetSortKind()==PetDetailModel.SORT_FIRE && define.BATTLE_DICE1_SKILL_FIRE == s_model.GetDiceSkillKind(s_model.GetSkillNo(set_obj_u_id))
+			    || s_model.GetSortKind()==PetDetailModel.SORT_ATTACK_KIND && s_model.GetSortKind()==kind)))))){
 				int no = s_model.GetBattleDiceSkillNoByUniqueID(kind,set_obj_u_id);
 				if(define.DICE_KIND_BATTLE_1 == kind){
 					GameObject.Find(define.PETDETAIL_BATTLEDICE_OBJECTNAME+"/dice1_"+u_id.ToString()).GetComponent<SkillIconObjectView>().SetBattleAttributeSkillIcon(no);
@@ -612,7 +612,7 @@ public class PetDetailController:CommonController{
 		//成長演出で使うからここで記憶
 		s_model.SetThisSceneExp(s_model.GetPlayPetNowExp());
 		int count = s_model.GetGrowthPetCount();
-		if(30 < s_model.GetPlayPetLv()+count){
+		if(define.MAX_PET_LV < s_model.GetPlayPetLv()+count){
 			GameObject error = GetComponent<PetDetailObjectFactory>().CreateOfficerErrorPopUpObject();
 			error.transform.GetComponent<OKPopUpObjectView>().SetText("最大レベルを超える成長はできません。\nペットの選択数を減らしてください。");
 			error.transform.parent = this.transform;
@@ -649,7 +649,7 @@ public class PetDetailController:CommonController{
 			skillobj.GetComponent<ResultLearnSkillNameObjectView>().SetSkillText(define.DICE_KIND_BATTLE_1,skill_no);
 		}
 		obj.GetComponent<GrowthAnimObjectView>().SetSkillPosition(l_obj);
-		obj.GetComponent<GrowthAnimObjectView>().AnimationStart(1);
+		obj.GetComponent<GrowthAnimObjectView>().AnimationStart(GrowthAnimObjectView.DISPLAY_BACKGROUND);
 	}
 	
 	/// <summary>
@@ -681,11 +681,11 @@ public class PetDetailController:CommonController{
 	void EvolutionTabLayerInit(){
 		SetPlayPetIcon(PetIcon);
 		Blackbord.GetComponent<PetMiniBlackBordObjectView>().SetPetStatus();
-		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==2){
+		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==TutorialMypageModel.TUTORIAL_ADVENTURE_END){
 			TutorialEvolution3Controller();
-		}else if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==3){
+		}else if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==TutorialMypageModel.TUTORIAL_EVOLUTION_1){
 			TutorialEvolution4Controller();
-		}else if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==4){
+		}else if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==TutorialMypageModel.TUTORIAL_EVOLUTION_2){
 			TutorialEvolution5Controller();
 		}
 		
@@ -750,7 +750,7 @@ public class PetDetailController:CommonController{
 	/// ・「はい」「いいえ」のインジケータ出力を行う
 	/// </summary>
 	void ClickEvolutionBtnController(){
-		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==4 && null != GameObject.Find(define.TUTORIAL_OBJECT_NAME+"/Tutorial_Evolution_5")){
+		if(!s_model.GetTutorialClearFlg() && s_model.GetTutorialNo()==TutorialMypageModel.TUTORIAL_EVOLUTION_2 && null != GameObject.Find(define.TUTORIAL_OBJECT_NAME+"/Tutorial_Evolution_5")){
 			Destroy(GameObject.Find(define.TUTORIAL_OBJECT_NAME+"/Tutorial_Evolution_5").gameObject);
 		}
 		GameObject popup = GetComponent<PetDetailObjectFactory>().CreateEvolutionPopupObject();
@@ -804,7 +804,7 @@ public class PetDetailController:CommonController{
 		evolution.GetComponent<EvolutionAnimObjectView>().SetAfterPetObject(NewCharaObj);
 		evolution.GetComponent<EvolutionAnimObjectView>().touch_enable = EvolutionEndBtnEnable;
 		evolution.GetComponent<EvolutionAnimObjectView>().end_evolution = EvolutionEndController;
-		evolution.GetComponent<EvolutionAnimObjectView>().AnimationStart(1);
+		evolution.GetComponent<EvolutionAnimObjectView>().AnimationStart(EvolutionAnimObjectView.DISPLAY_BACKGROUND);
 	}
 	
 	/// <summary>
@@ -877,7 +877,7 @@ public class PetDetailController:CommonController{
 			ChangeLayersRecursively(PetObj.transform,"FirstUI");
 			OfficerAnim.GetComponent<OfficerAnimObjectView>().click_display = ChangeSceneAnimation;
 			OfficerAnim.GetComponent<OfficerAnimObjectView>().GetPetSet(PetObj,kind,s_model);
-			OfficerAnim.GetComponent<OfficerAnimObjectView>().AnimationStart(1);
+			OfficerAnim.GetComponent<OfficerAnimObjectView>().AnimationStart(OfficerAnimObjectView.DISPLAY_BACKGROUND);
 		}else{
 			s_soundManager.playSE(define.SE_CANCEL, 0f);
 		}
@@ -949,14 +949,14 @@ public class PetDetailController:CommonController{
 		}
 
 		SetClickWork(GrowthTab.GetComponent<GrowthTabObjectView>().GrowTab,false);
-		s_model.SetTutorialNo(3);
+		s_model.SetTutorialNo(TutorialMypageModel.TUTORIAL_EVOLUTION_1);
 		GameObject.Find(define.TUTORIAL_OBJECT_NAME).GetComponent<TutorialMypageController>().Evolution4TutorialInit();
 		GameObject.Find(define.TUTORIAL_OBJECT_NAME).GetComponent<TutorialMypageController>().tutorial_evolution4_end = TutorialLvUp;
 	}
 
 	void TutorialEvolution4Controller(){
 		SetClickWork(GrowthTab.GetComponent<GrowthTabObjectView>().EvolutionTab,false);
-		s_model.SetTutorialNo(4);
+		s_model.SetTutorialNo(TutorialMypageModel.TUTORIAL_EVOLUTION_2);
 		GameObject.Find(define.TUTORIAL_OBJECT_NAME).GetComponent<TutorialMypageController>().Evolution5TutorialInit();
 	}
 	
