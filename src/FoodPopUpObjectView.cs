@@ -40,15 +40,15 @@ public class FoodPopUpObjectView : MonoBehaviour {
 	//<summary>
 	//ポップアップ内の情報をセットする
 	//</summary>
-	public void SetContent(int before_mana,int pay,int before_friend,int inc){
+	public void SetContent(int before_mana,int pay,int before_food,int inc){
 		BeforeMana.GetComponent<tk2dTextMesh>().text = before_mana.ToString();
 		BeforeMana.GetComponent<tk2dTextMesh>().Commit();
 		AfterMana.GetComponent<tk2dTextMesh>().text = (before_mana - pay).ToString();
 		AfterMana.GetComponent<tk2dTextMesh>().Commit();
 		
-		BeforeFood.GetComponent<tk2dTextMesh>().text = before_friend.ToString();
+		BeforeFood.GetComponent<tk2dTextMesh>().text = before_food.ToString();
 		BeforeFood.GetComponent<tk2dTextMesh>().Commit();
-		AfterFood.GetComponent<tk2dTextMesh>().text = (before_friend + inc).ToString();
+		AfterFood.GetComponent<tk2dTextMesh>().text = (before_food + inc).ToString();
 		AfterFood.GetComponent<tk2dTextMesh>().Commit();
 		
 		//ポップアップ内のボタンの設定

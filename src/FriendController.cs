@@ -135,13 +135,13 @@ public class FriendController : CommonController {
 		RequestLayer.SetActive (false);
 		FriendLayer.SetActive  (false);
 
-		if (kind == 1) {
+		if (kind == FriendModel.TAB_FRIEND_LIST) {
 			GameObject.Find (define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView> ().SetNewsText (ReadXml.ReadHeadMessage (define.SCENE_FRIEND_LIST));
 			GetFriendListController ();
-		} else if (kind == 2) {
+		} else if (kind == FriendModel.TAB_FRIEND_SEACH) {
 			GameObject.Find (define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView> ().SetNewsText (ReadXml.ReadHeadMessage (define.SCENE_FRIEND_SEACH));
 			SeachController ();
-		} else if (kind == 3) {
+		} else if (kind == FriendModel.TAB_FRIEND_REQUEST) {
 			GameObject.Find (define.HEAD_TEXT_OBJECTNAME).GetComponent<MypageHeadNewsObjectView> ().SetNewsText (ReadXml.ReadHeadMessage (define.SCENE_FRIEND_REQUEST));
 			RequestController ();
 		}
@@ -455,8 +455,8 @@ public class FriendController : CommonController {
 			Dictionary<string, FriendMapInfoData> fillData = ReadXml.CreateFriendMapInfoData();
 			List<object> friend_data_list = response["friend_list"] as List<object>;
 
-			foreach (object request_data in friend_data_list) {
-				Dictionary<string, object> friend_info = request_data as Dictionary<string,object>;
+			foreach (object friend_data in friend_data_list) {
+				Dictionary<string, object> friend_info = friend_data as Dictionary<string,object>;
 
 				string name = (string)friend_info["name"];
 				string pet_kind_s = (string)friend_info["pet_kind"];

@@ -15,20 +15,20 @@ public class FriendTabObjectView : MonoBehaviour {
     public void OnFriendListClick() {
         SetSpriteInit();
         FriendListTab.GetComponent<tk2dSprite>().SetSprite("tab_friend_01");
-        click_btn(1,this.FriendListTab);
+        click_btn(FriendModel.TAB_FRIEND_LIST,this.FriendListTab);
     }
 
     public void OnFriendSeachClick() {
         SetSpriteInit();
         FriendSeachTab.GetComponent<tk2dSprite>().SetSprite("tab_search_01");
-        click_btn(2,this.FriendSeachTab);
+        click_btn(FriendModel.TAB_FRIEND_SEACH,this.FriendSeachTab);
 
     }
 
     public void OnFriedRequestListClick() {
         SetSpriteInit();
         FriedRequestListTab.GetComponent<tk2dSprite>().SetSprite("tab_request_01");
-        click_btn(3,this.FriedRequestListTab);
+        click_btn(FriendModel.TAB_FRIEND_REQUEST,this.FriedRequestListTab);
 
     }
 

@@ -68,7 +68,7 @@ public class GatyaSelectObjectView : MonoBehaviour {
 	//</summary>
 	private void OnPayBtnClick()
 	{
-		click_btn(1);
+		click_btn(ShopModel.GATYA_PAY);
 	}
 	
 	//<summary>
@@ -92,7 +92,7 @@ public class GatyaSelectObjectView : MonoBehaviour {
 	//</summary>
 	private void OnFoodBtnClick()
 	{
-		click_btn(2);
+		click_btn(ShopModel.GATYA_FOOD);
 	}
 	
 	//<summary>
@@ -116,7 +116,7 @@ public class GatyaSelectObjectView : MonoBehaviour {
 	//</summary>
 	private void OnPetBtnClick()
 	{
-		click_btn(3);
+		click_btn(ShopModel.GATYA_PET);
 	}
 	
 	//<summary>

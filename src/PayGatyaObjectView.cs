@@ -43,7 +43,7 @@ public class PayGatyaObjectView : MonoBehaviour {
 	//次のアニメーション開始
 	//</summary>
 	public void PlaySetNextAnimation(){
-		this.Anim.GetComponent<GatyaSSObjectView>().AnimationStart(5);
+		this.Anim.GetComponent<GatyaSSObjectView>().AnimationStart(GatyaSSObjectView.DISPLAY_STAR);
 	}
 
 	//<summary>

@@ -106,16 +106,16 @@ public class ShopController : CommonController {
     /// </param>
     private void MenuBtnController(int kind){
         s_soundManager.playSE(define.SE_BTN, 0.0f);
-        if(kind == 2){
+        if(kind == ShopModel.MENU_GATYA){
             MenuBtn.SetActive(false);
             GatyaSelectController();
-        }else if(kind == 3){
+        }else if(kind == ShopModel.MENU_FRIEND){
             FriendIncreaseController();
-        }else if(kind == 4){
+        }else if(kind == ShopModel.MENU_FOOD){
             FoodIncreaseController();
-        }else if(kind == 5){
+        }else if(kind == ShopModel.MENU_FARM){
             FarmIncreaseController();
-        }else if(kind == 1){
+        }else if(kind == ShopModel.MENU_MANA){
             MenuBtn.SetActive(false);
             ManaShopController();
         }
@@ -249,7 +249,7 @@ public class ShopController : CommonController {
     /// </param>
     private void GatyaSelectBtncontroller(int kind){
         s_soundManager.playSE(define.SE_BTN, 0.0f);
-        if(kind == 1){
+        if(kind == ShopModel.GATYA_PAY){
             if(s_model.GetMana() < s_model.GetPayGatyaNeccesaryMana()){//マナが足りない
                 GameObject obj = GetComponent<ShopObjectFactory>().CreatePayErrorPopUpObject();
                 obj.transform.localPosition = new Vector3(0, 0, -4);
@@ -261,9 +261,9 @@ public class ShopController : CommonController {
                 obj.GetComponent<PayGatyaPopUpObjectView>().SetContent(s_model.GetMana(), s_model.GetPayGatyaNeccesaryMana());
                 obj.GetComponent<PayGatyaPopUpObjectView>().click_btn = SelectPayGatyaResultController;
             }
-        }else if(kind == 3){//ペット変換
+        }else if(kind == ShopModel.GATYA_PET){//ペット変換
             FreePetGachaController();
-        }else if(kind == 2){//フード変換
+        }else if(kind == ShopModel.GATYA_FOOD){//フード変換
             FreeFoodGachaController();
         }
     }
@@ -338,7 +338,7 @@ public class ShopController : CommonController {
         SetClickWork(anim, true);
         s_soundManager.playBGM(define.BGM_GACHA);
         anim.GetComponent<GatyaSSObjectView>().GetCharaSet(s_model.GetPetName(kind), chara_obj);
-        anim.GetComponent<GatyaSSObjectView>().AnimationStart(1);
+        anim.GetComponent<GatyaSSObjectView>().AnimationStart(GatyaSSObjectView.DISPLAY_DOOR);
         anim.GetComponent<GatyaSSObjectView>().display_door = DisplayDoorComplete;
         anim.GetComponent<GatyaSSObjectView>().btn_touch_scene = SetClickWork;
         anim.GetComponent<GatyaSSObjectView>().btn_enabled = UneableTouchBtn;
@@ -379,13 +379,13 @@ public class ShopController : CommonController {
     /// 現在の演出の場面
     /// </param>
     private void TouchController(GameObject obj, int anim_no){
-        if(anim_no < 4){
+        if(anim_no < GatyaSSObjectView.DISPLAY_PUSH_BTN){
             obj.GetComponent<GatyaSSObjectView>().UnDisplayAllObject();
-            obj.GetComponent<GatyaSSObjectView>().AnimationStart(4);
-        }else if(anim_no < 7){
+            obj.GetComponent<GatyaSSObjectView>().AnimationStart(GatyaSSObjectView.DISPLAY_PUSH_BTN);
+        }else if(anim_no < GatyaSSObjectView.DISPLAY_DETAIL_BOARD){
             obj.GetComponent<GatyaSSObjectView>().UnDisplayAllObject();
             obj.GetComponent<GatyaSSObjectView>().SetGetPetTransform();
-            obj.GetComponent<GatyaSSObjectView>().AnimationStart(7);
+            obj.GetComponent<GatyaSSObjectView>().AnimationStart(GatyaSSObjectView.DISPLAY_DETAIL_BOARD);
         }else{
             SetClickWork(o_anim.GetComponent<PayGatyaObjectView>().Anim, false);
             GatyaSelectController();
@@ -476,7 +476,7 @@ public class ShopController : CommonController {
             SetClickWork(anim, true);
             s_soundManager.playBGM(define.BGM_GACHA);
             anim.GetComponent<GatyaSSObjectView>().GetCharaSet(s_model.GetPetName(kind), chara_obj);
-            anim.GetComponent<GatyaSSObjectView>().AnimationStart(1);
+            anim.GetComponent<GatyaSSObjectView>().AnimationStart(GatyaSSObjectView.DISPLAY_DOOR);
             anim.GetComponent<GatyaSSObjectView>().display_door = DisplayDoorComplete;
             anim.GetComponent<GatyaSSObjectView>().btn_touch_scene = SetClickWork;
             anim.GetComponent<GatyaSSObjectView>().btn_enabled = UneableTouchBtn;
@@ -541,7 +541,7 @@ public class ShopController : CommonController {
             o_anim.transform.parent = transform;
             s_soundManager.playBGM(define.BGM_GACHA);
             o_anim.GetComponent<FoodGachaSSObjectView>().SetText(free_gacha_dice);
-            o_anim.GetComponent<FoodGachaSSObjectView>().AnimationStart(1);
+            o_anim.GetComponent<FoodGachaSSObjectView>().AnimationStart(FoodGachaSSObjectView.PLAY_SS_NAVI);
             o_anim.GetComponent<FoodGachaSSObjectView>().touch_screen = TouchFoodGachaController;
             //サーバへの通信結果が失敗した場合
         }else{
@@ -564,8 +564,8 @@ public class ShopController : CommonController {
     /// 現在の演出場面
     /// </param>
     private void TouchFoodGachaController(GameObject obj, int anim_no){
-        if(anim_no < 2){
-            obj.GetComponent<FoodGachaSSObjectView>().AnimationStart(2);
+        if(anim_no < FoodGachaSSObjectView.DISPLAY_DETAIL_BOARD){
+            obj.GetComponent<FoodGachaSSObjectView>().AnimationStart(FoodGachaSSObjectView.DISPLAY_DETAIL_BOARD);
         }else{
             GatyaSelectController();
             GameObject.Find(define.MYPAGE_COMMON_OBJECT_NAME).GetComponent<MypageCommonController>().SetFoodValue();

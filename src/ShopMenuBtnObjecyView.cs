@@ -53,7 +53,7 @@ public class ShopMenuBtnObjecyView : MonoBehaviour {
 	//</summary>
 	private void OnManaClick()
 	{
-		click_btn(1);
+		click_btn(ShopModel.MENU_MANA);
 	}
 	
 	//<summary>
@@ -77,7 +77,7 @@ public class ShopMenuBtnObjecyView : MonoBehaviour {
 	//</summary>
 	private void OnGatyaClick()
 	{
-		click_btn(2);
+		click_btn(ShopModel.MENU_GATYA);
 	}
 		
 	//<summary>
@@ -101,7 +101,7 @@ public class ShopMenuBtnObjecyView : MonoBehaviour {
 	//</summary>
 	private void OnFriendClick()
 	{
-		click_btn(3);
+		click_btn(ShopModel.MENU_FRIEND);
 	}
 	
 	//<summary>
@@ -125,7 +125,7 @@ public class ShopMenuBtnObjecyView : MonoBehaviour {
 	//</summary>
 	private void OnFoodClick()
 	{
-		click_btn(4);
+		click_btn(ShopModel.MENU_FOOD);
 	}
 	
 	//<summary>
@@ -149,6 +149,6 @@ public class ShopMenuBtnObjecyView : MonoBehaviour {
 	//</summary>
 	private void OnFarmClick()
 	{
-		click_btn(5);
+		click_btn(ShopModel.MENU_FARM);
 	}
 }
